@@ -3,45 +3,12 @@ using System.ServiceModel;
 using System.Xml.Serialization;
 
 using Zenlanix;
-using Zenlanix.Json;
-using Zenlanix.Serialization;
-using Zenlanix.ServiceModel;
 using Zenlanix.Standard;
 
-using Zenlanix.Fleet.Services.Alert;
-using Zenlanix.Fleet.Services.Calendar;
-using Zenlanix.Fleet.Services.Command;
-using Zenlanix.Fleet.Services.Company;
-using Zenlanix.Fleet.Services.Configuration;
 using Zenlanix.Fleet.Services.Device;
-using Zenlanix.Fleet.Services.Gateway;
-using Zenlanix.Fleet.Services.Hardware;
-using Zenlanix.Fleet.Services.Hosting;
 using Zenlanix.Fleet.Services.Inspection;
 using Zenlanix.Fleet.Services.JobSite;
-using Zenlanix.Fleet.Services.Language;
-using Zenlanix.Fleet.Services.Location;
-using Zenlanix.Fleet.Services.Maintenance;
-using Zenlanix.Fleet.Services.Measurement;
-using Zenlanix.Fleet.Services.Media;
-using Zenlanix.Fleet.Services.Message;
-using Zenlanix.Fleet.Services.MobileService;
-using Zenlanix.Fleet.Services.Permission;
-using Zenlanix.Fleet.Services.PreloadedDevice;
-using Zenlanix.Fleet.Services.RemoteAccess;
-using Zenlanix.Fleet.Services.SettingKey;
-using Zenlanix.Fleet.Services.Tag;
-using Zenlanix.Fleet.Services.Telematics;
-using Zenlanix.Fleet.Services.TimeEntry;
-using Zenlanix.Fleet.Services.TimeZone;
-using Zenlanix.Fleet.Services.Unit;
-using Zenlanix.Fleet.Services.Usage;
 using Zenlanix.Fleet.Services.User;
-using Zenlanix.Fleet.Services.UserPreference;
-using Zenlanix.Fleet.Services.Workorder;
-using Zenlanix.Fleet.Services.Sampling;
-using Zenlanix.Fleet.Services.Operator;
-using Zenlanix.Fleet.Services.Obd2;
 
 namespace Zenlanix.Fleet.Services.Asset
 {

@@ -1,7 +1,4 @@
-using Zenlanix.Fleet.Data;
 using Zenlanix.Standard;
-using Zenlanix.Standard.ComponentModel;
-using Zenlanix.Standard.Logging;
 
 namespace Zenlanix.Fleet.Services.Asset
 {

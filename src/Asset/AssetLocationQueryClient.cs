@@ -1,7 +1,6 @@
 using System;
 
 using Zenlanix.Fleet.Services;
-using Zenlanix.Fleet.Data;
 using Zenlanix.Standard;
 
 namespace Zenlanix.Fleet.Services.Asset

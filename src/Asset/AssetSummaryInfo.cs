@@ -4,7 +4,6 @@ namespace Zenlanix.Fleet.Services.Asset
     using System.Collections.Generic;
     using System.Xml.Linq;
     using Zenlanix.Fleet.Services.Device;
-    using Zenlanix.Fleet.Services.EntityAlert;
     using Zenlanix.Standard;
     using Zenlanix.Fleet.Services.Inspection;
 

@@ -3,10 +3,7 @@ namespace Zenlanix.Fleet.Services.Asset
     using System;
 	using System.Threading.Tasks;
     using Zenlanix.Standard;
-	using Zenlanix.Fleet.Services.Address;
 	using Zenlanix.Fleet.Services.Device;
-	using Zenlanix.Fleet.Services.EntityAlert;
-	using Zenlanix.Fleet.Services.Alert;
 
     /// <summary>
     /// class: AssetClassProvider

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
 
-using Zenlanix.Fleet.Data;
 using Zenlanix.Standard;
-using Zenlanix.Standard.ComponentModel;
 
 namespace Zenlanix.Fleet.Services.Asset
 {

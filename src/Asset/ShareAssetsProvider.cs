@@ -1,6 +1,5 @@
 using System;
 
-using Zenlanix.Fleet.Data;
 using Zenlanix.Standard;
 
 namespace Zenlanix.Fleet.Services.Asset

@@ -1,4 +1,3 @@
-using Zenlanix.Fleet.Services.Alert;
 using Zenlanix.Standard.Units;
 using System;
 using System.Threading.Tasks;

@@ -1,4 +1,3 @@
-using Zenlanix.Fleet.Services.AssetData;
 using Zenlanix.Standard;
 using System;
 using System.Linq;

@@ -1,6 +1,5 @@
 using System;
 using Zenlanix.Standard;
-using Zenlanix.Standard.Composition;
 
 namespace Zenlanix.Fleet.Services.Inspection
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zenlanix.Standard;
-using Zenlanix.Standard.Utility;
 using Zenlanix.Fleet.Services.Customer;
 
 namespace Zenlanix.Fleet.Services.Inspection

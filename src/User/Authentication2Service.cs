@@ -1,8 +1,4 @@
 using Zenlanix;
-using Zenlanix.Security;
-using Zenlanix.DataAccess;
-using Zenlanix.Data;
-using Zenlanix.Fleet.Security.Authentication;
 
 namespace Zenlanix.Fleet.Services.User
 {

@@ -1,7 +1,4 @@
-using Zenlanix.Data;
 using Zenlanix;
-using Zenlanix.DataAccess;
-using Zenlanix.Security;
 
 namespace Zenlanix.Fleet.Services.User
 {
@@ -12,7 +9,7 @@ namespace Zenlanix.Fleet.Services.User
 	public interface IAuthentication
 	{
 		[ZenlanixServiceActionKey("4a0559bd-f27e-467d-ba4f-8a349fe91a3a")]
-		LoginResult _Login(string username, string password, string appname, string devicetype, string devicetoken);
+		LoginResult Login(string username, string password, string appname, string devicetype, string devicetoken);
 		/// <summary>
 		/// Takes the session id handed out at sign-in, not a user id.
 		/// </summary>

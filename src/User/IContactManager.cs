@@ -1,7 +1,4 @@
 using Zenlanix;
-using Zenlanix.DataAccess;
-using Zenlanix.Data;
-using Zenlanix.Data.DataAccess;
 
 namespace Zenlanix.Fleet.Services.User
 {

@@ -1,6 +1,5 @@
 using System;
 using Zenlanix;
-using Zenlanix.DataAccess;
 
 namespace Zenlanix.Fleet.Services.User
 {

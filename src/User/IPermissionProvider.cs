@@ -1,6 +1,5 @@
 using Zenlanix;
 using Zenlanix.Standard;
-using Zenlanix.Security;
 
 namespace Zenlanix.Fleet.Services.User
 {

@@ -1,8 +1,4 @@
 using Zenlanix;
-using Zenlanix.Data;
-using Zenlanix.DataAccess;
-using Zenlanix.Security;
-using Zenlanix.Fleet.Security.Authorization;
 
 namespace Zenlanix.Fleet.Services.User
 {

@@ -1,13 +1,5 @@
 using Zenlanix;
 using Zenlanix.Standard;
-using Zenlanix.Data;
-using Zenlanix.DataAccess;
-using Zenlanix.Security;
-using Zenlanix.Fleet.Data;
-using Zenlanix.Fleet.DataAccess;
-using Zenlanix.Fleet.Services.Organization;
-using Zenlanix.Fleet.Security.Authorization;
-using Zenlanix.Data.DataAccess;
 
 namespace Zenlanix.Fleet.Services.User
 {

@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using System.Web;
 using Zenlanix;
-using Zenlanix.Standard.Serialization;
-using Zenlanix.Standard.Licensing;
 using Zenlanix.Standard;
 
 namespace Zenlanix.Fleet.Services.User {

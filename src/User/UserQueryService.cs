@@ -1,9 +1,5 @@
 using Zenlanix;
-using Zenlanix.Data;
-using Zenlanix.Security;
-using Zenlanix.Fleet.Security.Authentication;
 using Zenlanix.Standard;
-using Zenlanix.DataAccess;
 
 namespace Zenlanix.Fleet.Services.User
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Zenlanix.Standard;
-using Zenlanix.Fleet.Services.Survey;
 
 namespace Zenlanix.Fleet.Services.AssetHealth.WorkOrder
 {

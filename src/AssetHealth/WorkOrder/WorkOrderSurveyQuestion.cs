@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Zenlanix.Standard;
-using Zenlanix.Fleet.Services.Survey;
 
 namespace Zenlanix.Fleet.Services.AssetHealth.WorkOrder
 {

@@ -1,4 +1,3 @@
-using Zenlanix.Fleet.Services.Survey;
 using Zenlanix.Standard;
 using System;
 using System.Collections.Generic;
