@@ -1,3 +1,5 @@
+using Zenlanix.Standard;
+
 namespace Zenlanix.Fleet.Services.Asset
 {
 	/// <summary>

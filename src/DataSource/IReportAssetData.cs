@@ -1,0 +1,9 @@
+namespace Zenlanix.Fleet.Services.DataSource
+{
+    /// <summary>
+    /// The asset data report service; it declares no operation.
+    /// </summary>
+    public interface IReportAssetData
+    {
+    }
+}
