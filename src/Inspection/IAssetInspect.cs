@@ -1,4 +1,5 @@
 using System;
+using Zenlanix.Fleet.Services.JobSite;
 
 namespace Zenlanix.Fleet.Services.Inspection
 {

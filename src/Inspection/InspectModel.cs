@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Zenlanix.Standard;
 using Zenlanix.Fleet.Services.Customer;
+using Zenlanix.Fleet.Services.JobSite;
 
 namespace Zenlanix.Fleet.Services.Inspection
 {
