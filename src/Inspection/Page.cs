@@ -34,28 +34,42 @@ namespace Zenlanix.Fleet.Services.Inspection
         protected override void OnXmlDeserialize(XElement node)
         {
             base.OnXmlDeserialize(node);
-            var subnode = node.Element("S");
-            if (subnode != null)
-            {
-                foreach (var n in subnode.Elements())
-                {
-                    var sec = new Section();
-                    sec.FillFromXml(n);
-                    Sections.Add(sec);
-                }
-            }
+            ReadItems(node.Element("S"), Sections);
         }
 
         protected override void OnXmlSerialize(XElement node)
         {
             base.OnXmlSerialize(node);
-            if (Sections.Count > 0)
+            WriteItems(node, "S", Sections);
+        }
+
+        /// <summary>
+        /// Reads every child of the container (none when it is missing) and appends it to items.
+        /// </summary>
+        internal static void ReadItems<T>(XElement container, List<T> items) where T : DTO, new()
+        {
+            if (container == null)
+                return;
+            foreach (var n in container.Elements())
             {
-                XElement subnode = WriteString(node, "S", string.Empty);
-                foreach (var sec in Sections)
-                {
-                    sec.ToXml(WriteString(subnode, "I", string.Empty));
-                }
+                var item = new T();
+                item.FillFromXml(n);
+                items.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Writes each item as an "I" child of a container named name; an empty list writes no
+        /// container.
+        /// </summary>
+        internal static void WriteItems<T>(XElement node, string name, List<T> items) where T : DTO
+        {
+            if (items.Count == 0)
+                return;
+            XElement container = WriteString(node, name, string.Empty);
+            foreach (var item in items)
+            {
+                item.ToXml(WriteString(container, "I", string.Empty));
             }
         }
     }
@@ -70,29 +84,13 @@ namespace Zenlanix.Fleet.Services.Inspection
         protected override void OnXmlDeserialize(XElement node)
         {
             base.OnXmlDeserialize(node);
-            var subnode = node.Element("Q");
-            if (subnode != null)
-            {
-                foreach (var n in subnode.Elements())
-                {
-                    var q = new Question();
-                    q.FillFromXml(n);
-                    Questions.Add(q);
-                }
-            }
+            Page.ReadItems(node.Element("Q"), Questions);
         }
 
         protected override void OnXmlSerialize(XElement node)
         {
             base.OnXmlSerialize(node);
-            if (Questions.Count > 0)
-            {
-                XElement subnode = WriteString(node, "Q", string.Empty);
-                foreach (var q in Questions)
-                {
-                    q.ToXml(WriteString(subnode, "I", string.Empty));
-                }
-            }
+            Page.WriteItems(node, "Q", Questions);
         }
     }
 }
