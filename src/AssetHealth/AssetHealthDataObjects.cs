@@ -2,6 +2,7 @@
 
 using System;
 using Zenlanix.Standard;
+using Zenlanix.Fleet.Services.AssetHealth.WorkOrder;
 
 #endregion
 

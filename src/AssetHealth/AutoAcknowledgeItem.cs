@@ -54,9 +54,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
         protected override void OnXmlSerialize(XElement node) {
             base.OnXmlSerialize(node);
             WriteString(node, "LogID", LogID.ToString());
-            // LogTime is written under "AlertTime" but read from "LogTime", so a round trip
-            // through this class leaves LogTime at DateTime.MinValue.
-            WriteDateTime(node, "AlertTime", LogTime);
+            WriteDateTime(node, "LogTime", LogTime);
             WriteString(node, "AlertType", AlertType);
             WriteString(node, "AutoAcknowledge", AutoAcknowledge.ToString());
             WriteDateTime(node, "UpdatedOn", UpdatedOn);

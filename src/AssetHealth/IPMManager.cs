@@ -2,6 +2,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth
 {
     using Zenlanix.Fleet.Services.Asset;
     using Zenlanix.Fleet.Services.AssetHealth;
+    using Zenlanix.Fleet.Services.AssetHealth.WorkOrder;
     /// <summary>
     /// Preventive maintenance schedules, intervals, and the alerts they raise.
     /// </summary>

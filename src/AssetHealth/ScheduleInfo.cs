@@ -1,0 +1,11 @@
+using Zenlanix.Standard;
+
+namespace Zenlanix.Fleet.Services.AssetHealth
+{
+    /// <summary>
+    /// The preventive maintenance executing plan of a customer.
+    /// </summary>
+    public class ScheduleInfo : DTO
+    {
+    }
+}

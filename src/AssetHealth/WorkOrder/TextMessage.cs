@@ -1,0 +1,11 @@
+using Zenlanix.Standard;
+
+namespace Zenlanix.Fleet.Services.AssetHealth.WorkOrder
+{
+    /// <summary>
+    /// A text message sent on a work order.
+    /// </summary>
+    public class TextMessage : DTO
+    {
+    }
+}
