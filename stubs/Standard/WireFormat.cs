@@ -38,7 +38,9 @@ namespace Zenlanix.Standard
                 w.Text = Convert.ToBase64String(bytes);
             else if (t.IsEnum)
                 w.Text = Convert.ToInt64(value).ToString();
-            else if (value is DTO || value is TextableDTO || value is string)
+            else if (value is DTO dto)
+                w.Text = dto.ToXml().ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
+            else if (value is TextableDTO || value is string)
                 w.Text = value.ToString();
             else if (value is XmlDTO xd)
             {
