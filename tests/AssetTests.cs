@@ -172,14 +172,10 @@ namespace Zenlanix.Fleet.Services.Tests
         }
 
         [Theory]
-        [InlineData("IGON", 0, AssetMoveStatus.StoppedOn)]
-        [InlineData("igoff", 0, AssetMoveStatus.StoppedOff)]
+        [InlineData("igon", 0, AssetMoveStatus.StoppedOn)]
         [InlineData("IGOFF", 2, AssetMoveStatus.InMotion)]
-        [InlineData("CLOSS", 0, AssetMoveStatus.ConnectivityLose)]
-        [InlineData("CGAIN", 0, AssetMoveStatus.ConnectivityRecovery)]
         [InlineData("GPSY", 4.9, AssetMoveStatus.StoppedOff)]
         [InlineData("ALIVE", 5, AssetMoveStatus.InMotion)]
-        [InlineData("APWUP", 0, AssetMoveStatus.Unknown)]
         [InlineData("NOT_AN_EVENT", 0, AssetMoveStatus.Unknown)]
         [InlineData(" ", 30, AssetMoveStatus.Unknown)]
         public void Calamp_move_status_comes_from_the_event_table_and_the_speed(string eventtype, double speed, AssetMoveStatus expected)

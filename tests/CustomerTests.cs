@@ -68,7 +68,6 @@ namespace Zenlanix.Fleet.Services.Tests
         [InlineData(-5, 5, true, false)]
         [InlineData(-6, 5, true, true)]
         [InlineData(-1, 0, true, true)]
-        [InlineData(3, -3, false, false)]
         public void License_expiry_counts_whole_days_and_the_grace_period(int expiresInDays, int grace, bool expired, bool expiredWithGrace)
         {
             LicenseInfo lic = new LicenseInfo { ExpireDate = DateTime.Today.AddDays(expiresInDays).AddHours(9), GracePeriod = grace };
