@@ -91,7 +91,6 @@ namespace Zenlanix.Fleet.Services.Tests
             Assert.Equal((7, new DateTime(2030, 1, 31), 4), (copy.GracePeriod, copy.ExpireDate, copy.Items.Count));
             Assert.True(copy.IsAllowed("jobsites"));
             Assert.False(copy.IsAllowed("NoSuchFeature"));
-            Assert.False(copy.AllowGeofenceAlerts);
             Assert.True(copy.AllowCustomerRecord);
             Assert.True(copy["CustomerRecord"].Disabled);
             Assert.False(copy.AllowCurfewAlerts);

@@ -100,7 +100,7 @@ namespace Zenlanix.Fleet.Services.Customer
         /// </summary>
         public bool AllowGeofenceAlerts
 		{
-			get { return IsAllowed(LIC_AllowGeofenceAlerts); }
+			get { return IsAllowed(LIC_AllowJobsite); }
 		}
 
 		/// <summary>
