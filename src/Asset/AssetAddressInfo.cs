@@ -1,5 +1,6 @@
 using Zenlanix.Standard;
 using System;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace Zenlanix.Fleet.Services.Asset
@@ -38,13 +39,13 @@ namespace Zenlanix.Fleet.Services.Asset
 			// A1 must have at least six parts, or indexing throws. Example:
 			// "45.5,-122.6,30,35,90,1".
 			string[] vv = gps.Split(',');
-			// The values are parsed with the current culture, matching string.Format when writing,
-			// so reader and writer must share the same decimal separator.
-			Latitude = Convert.ToDouble(vv[0]);
-			Longitude = Convert.ToDouble(vv[1]);
-			Speed = Convert.ToDouble(vv[2]);
-			PostedSpeedLimit = Convert.ToDouble(vv[3]);
-			Heading = Convert.ToInt32(vv[4]);
+			// The values are parsed with the invariant culture, matching string.Format when writing,
+			// so reader and writer share the same decimal separator.
+			Latitude = Convert.ToDouble(vv[0], CultureInfo.InvariantCulture);
+			Longitude = Convert.ToDouble(vv[1], CultureInfo.InvariantCulture);
+			Speed = Convert.ToDouble(vv[2], CultureInfo.InvariantCulture);
+			PostedSpeedLimit = Convert.ToDouble(vv[3], CultureInfo.InvariantCulture);
+			Heading = Convert.ToInt32(vv[4], CultureInfo.InvariantCulture);
 			// Only "1" marks the address as primary.
 			IsPrimary = vv[5] == "1";
 
@@ -65,7 +66,7 @@ namespace Zenlanix.Fleet.Services.Asset
 
 			// Written in the same order that OnXmlDeserialize reads; IsPrimary is stored as 1 or
 			// 0.
-			DTO.WriteString(node, "A1", string.Format("{0},{1},{2},{3},{4},{5}", Latitude, Longitude, Speed, PostedSpeedLimit, Heading, IsPrimary ? 1 : 0));
+			DTO.WriteString(node, "A1", string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", Latitude, Longitude, Speed, PostedSpeedLimit, Heading, IsPrimary ? 1 : 0));
 			DTO.WriteString(node, "A2", Street);
 			DTO.WriteString(node, "A3", City);
 			DTO.WriteString(node, "A4", State);
