@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 using Zenlanix.Fleet.Services.Asset;
@@ -63,7 +64,17 @@ namespace Zenlanix.Fleet.Services.Tests
                 Assert.Equal(new object[] { "C1", 7L, "Calamp", AsOf.AddHours(-5), AsOf, 1234.5, "mile", "fix", "U1" }, Issue3Wire.Args(host.LastCall));
 
                 host.SetAnswer("GetEngineHoursAdjustmentHistory", new[] { new AssetEngineHoursAdjustInfo { LogId = 3, AssetId = 7, EngineHours = 512.25, Notes = "reset <a>", UserName = "Ann", EngineHoursTime = AsOf } });
-                AssetEngineHoursAdjustInfo hours = Assert.Single(client.GetEngineHoursAdjustmentHistory("C1", 7, AsOf.AddDays(-1), AsOf));
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                AssetEngineHoursAdjustInfo hours;
+                try
+                {
+                    hours = Assert.Single(client.GetEngineHoursAdjustmentHistory("C1", 7, AsOf.AddDays(-1), AsOf));
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
                 Assert.Equal((3L, 512.25, "reset <a>", "Ann", AsOf.Ticks), (hours.LogId, hours.EngineHours, hours.Notes, hours.UserName, hours.EngineHoursTime.Ticks));
 
                 MachineAttributes attributes = new MachineAttributes();

@@ -1,6 +1,7 @@
 using System;
 using Zenlanix.Standard;
 using System.Xml.Linq;
+using System.Globalization;
 
 namespace Zenlanix.Fleet.Services.Asset
 {
@@ -73,7 +74,7 @@ namespace Zenlanix.Fleet.Services.Asset
             EngineHoursLocalTime = new DateTime(Convert.ToInt64(tk[5]));
             // The comma-separated format depends on EngineHours not containing a comma.
             // Culture-dependent formatting, such as "1,5", would split into an extra token.
-            EngineHours = Convert.ToDouble(tk[6]);
+            EngineHours = Convert.ToDouble(tk[6], CultureInfo.InvariantCulture);
             // Notes are Base64-encoded so that arbitrary text survives inside the element.
             Notes = FromBase64String(ReadSubnode(node, "N", string.Empty));
             UserName = ReadSubnode(node, "M", string.Empty);
@@ -85,7 +86,7 @@ namespace Zenlanix.Fleet.Services.Asset
             base.OnXmlSerialize(node);
             // Times are written as ticks, for example 1 January 2020 is 637134336000000000, so
             // Kind is not preserved.
-            WriteString(node, "I", String.Format("{0},{1},{2},{3},{4},{5},{6}", LogId, AssetId, AdjustmentTime.Ticks, EngineHoursTime.Ticks, AdjustmentLocalTime.Ticks, EngineHoursLocalTime.Ticks, EngineHours));
+            WriteString(node, "I", String.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6}", LogId, AssetId, AdjustmentTime.Ticks, EngineHoursTime.Ticks, AdjustmentLocalTime.Ticks, EngineHoursLocalTime.Ticks, EngineHours));
             WriteString(node, "N", ToBase64String(Notes));
             WriteString(node, "M", UserName);
         }
