@@ -3,6 +3,7 @@ namespace Zenlanix.Fleet.Services.Asset
   using Zenlanix.Standard;
   using System;
   using System.Xml.Linq;
+  using System.Globalization;
 
   /// <summary>
   /// An odometer correction. The ids, four times and the reading are packed into one comma-joined
@@ -26,7 +27,7 @@ namespace Zenlanix.Fleet.Services.Asset
       base.OnXmlSerialize(node);
       // Times are stored as Ticks, which drops DateTime.Kind. Reading back gives Unspecified
       // times.
-      WriteString(node, "I", string.Format("{0},{1},{2},{3},{4},{5},{6}", this.LogId, this.AssetId, this.AdjustmentTime.Ticks, this.OdometerTime.Ticks, this.AdjustmentLocalTime.Ticks, this.OdometerLocalTime.Ticks, this.Odometer));
+      WriteString(node, "I", string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6}", this.LogId, this.AssetId, this.AdjustmentTime.Ticks, this.OdometerTime.Ticks, this.AdjustmentLocalTime.Ticks, this.OdometerLocalTime.Ticks, this.Odometer));
       WriteString(node, "U", this.UOM);
       // Notes are Base64-encoded, so any characters in them survive the XML element.
       WriteString(node, "N", ToBase64String(this.Notes));
@@ -45,9 +46,9 @@ namespace Zenlanix.Fleet.Services.Asset
       this.OdometerTime = new DateTime(Convert.ToInt64(ss[3]));
       this.AdjustmentLocalTime = new DateTime(Convert.ToInt64(ss[4]));
       this.OdometerLocalTime = new DateTime(Convert.ToInt64(ss[5]));
-      // The reading is formatted with the current culture. A comma decimal separator would add an
-      // eighth piece and cut the value at ss[6].
-      this.Odometer = Convert.ToDouble(ss[6]);
+      // The reading is formatted with the invariant culture, so its decimal separator is never a
+      // comma and the value stays whole in ss[6].
+      this.Odometer = Convert.ToDouble(ss[6], CultureInfo.InvariantCulture);
       this.UOM = ReadSubnode(node, "U", string.Empty);
       this.Notes = FromBase64String(ReadSubnode(node, "N", string.Empty));
       this.UserName = ReadSubnode(node, "M", string.Empty);
