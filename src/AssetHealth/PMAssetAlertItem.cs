@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using System.Xml.Linq;
 using Zenlanix.Standard;
@@ -31,7 +32,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth
             // interval is written as -1, so for example a null StartHours comes out as "-1". Dates
             // are written as ticks. Field order must match OnXmlDeserialize.
             WriteString(node, "A"
-                , string.Format("{0},{1},{2},{3},{4},{5},{6},{7}"
+                , string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7}"
                                         , PMScheduleId
                                         , PMIntervalId
                                         , AssetId
@@ -65,9 +66,9 @@ namespace Zenlanix.Fleet.Services.AssetHealth
             if (t >= 0) LastAlertTime = new DateTime(t);
             t = Convert.ToInt64(v[4]);
             if (t >= 0) StartDate = new DateTime(t);
-            var h = Convert.ToDouble(v[5]);
+            var h = Convert.ToDouble(v[5], CultureInfo.InvariantCulture);
             if (h >= 0) StartHours = h;
-            var o = Convert.ToDouble(v[6]);
+            var o = Convert.ToDouble(v[6], CultureInfo.InvariantCulture);
             if (o >= 0) StartOdometer = o;
             var i = Convert.ToInt32(v[7]);
             if (i >= 0) StartIntervalValue = i;
