@@ -27,6 +27,9 @@ namespace Zenlanix.Fleet.Services.AssetHealth.WorkOrder
             List<SurveyReportResultItem> items
             )
         {
+            if (txt.Length == 0)
+                return;
+
             var rows = txt.Split(ROW);
 
             foreach (var row in rows)
