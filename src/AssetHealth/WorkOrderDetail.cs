@@ -1,6 +1,7 @@
 #region using;
 
 using System;
+using System.Globalization;
 using Zenlanix.Standard;
 
 using System.Xml.Linq;
@@ -52,17 +53,17 @@ namespace Zenlanix.Fleet.Services.AssetHealth
 			// X packs nine numbers in a fixed order that must match the serializer, e.g.
 			// "100,25,2,..." is HourMeter 100, HourlyRate 25, HoursToComplete 2.
 			string[] d1 = ReadSubnode(node, "X", string.Empty).Split(new char[] { ',' });
-			// The numbers are parsed with the current culture; a culture using a comma as decimal
-			// separator would break the comma split.
-			HourMeter = Convert.ToDouble(d1[0]);
-			HourlyRate = Convert.ToDecimal(d1[1]);
-			HoursToComplete = Convert.ToDecimal(d1[2]);
-			Odometer = Convert.ToDouble(d1[3]);
-			PartsCost = Convert.ToDecimal(d1[4]);
-			TravelTimeCost = Convert.ToDecimal(d1[5]);
-			LaborCost = Convert.ToDecimal(d1[6]);
-			OtherCost = Convert.ToDecimal(d1[7]);
-			WorkOrderTotalCost = Convert.ToDecimal(d1[8]);
+			// The numbers are parsed with the invariant culture so the decimal separator never
+			// collides with the comma split.
+			HourMeter = Convert.ToDouble(d1[0], CultureInfo.InvariantCulture);
+			HourlyRate = Convert.ToDecimal(d1[1], CultureInfo.InvariantCulture);
+			HoursToComplete = Convert.ToDecimal(d1[2], CultureInfo.InvariantCulture);
+			Odometer = Convert.ToDouble(d1[3], CultureInfo.InvariantCulture);
+			PartsCost = Convert.ToDecimal(d1[4], CultureInfo.InvariantCulture);
+			TravelTimeCost = Convert.ToDecimal(d1[5], CultureInfo.InvariantCulture);
+			LaborCost = Convert.ToDecimal(d1[6], CultureInfo.InvariantCulture);
+			OtherCost = Convert.ToDecimal(d1[7], CultureInfo.InvariantCulture);
+			WorkOrderTotalCost = Convert.ToDecimal(d1[8], CultureInfo.InvariantCulture);
 			MeterType =  ReadSubnode(node, "MT", string.Empty);
 			OdometerUnits = ReadSubnode(node, "OU", string.Empty);
 			InternalID = ReadSubnode(node, "II", string.Empty);
@@ -74,7 +75,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth
 		{
 			base.OnXmlSerialize(node);
 			// The field order here must match the indexes read in OnXmlDeserialize.
-			WriteString(node, "X", string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8}", HourMeter, HourlyRate, HoursToComplete, Odometer, PartsCost, TravelTimeCost, LaborCost, OtherCost, WorkOrderTotalCost));
+			WriteString(node, "X", string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8}", HourMeter, HourlyRate, HoursToComplete, Odometer, PartsCost, TravelTimeCost, LaborCost, OtherCost, WorkOrderTotalCost));
 			WriteString(node, "MT", MeterType);
 			WriteString(node, "OU", OdometerUnits);
 			WriteString(node, "II", InternalID);
