@@ -166,6 +166,7 @@ namespace Zenlanix.Fleet.Services.Tests
         [InlineData("VIN1", 0, "VIN2", 5, "G1", false)]
         [InlineData("*", 5, "VIN2", 5, "G1", true)]
         [InlineData("", 5, "VIN2", 6, "G1", false)]
+        [InlineData("", 5, "", 6, "G1", false)]
         [InlineData("", 0, "VIN2", 6, "X,g2", true)]
         [InlineData("", 0, "VIN2", 6, "X", false)]
         [InlineData("", 0, "VIN2", 6, null, false)]

@@ -63,9 +63,9 @@ namespace Zenlanix.Fleet.Services.Inspection
         /// </summary>
         public Boolean Match(String vin, Int32 makeid, Int32 modelid, Int32 typeid, String groupids)
         {
-            // This also matches when both VINs are null, so a filter with no VIN set accepts every
-            // vehicle whose VIN is null.
-            if (String.Equals(vin, this.VIN, StringComparison.OrdinalIgnoreCase))
+            // A filter with no VIN set never matches outright, so its other checks still apply to
+            // a vehicle with no VIN.
+            if (!String.IsNullOrWhiteSpace(this.VIN) && String.Equals(vin, this.VIN, StringComparison.OrdinalIgnoreCase))
             {
                 return true;
             }
