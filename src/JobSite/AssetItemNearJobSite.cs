@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 using Zenlanix.Standard;
 
@@ -35,7 +36,7 @@ namespace Zenlanix.Fleet.Services.JobSite {
             // Fields are positional: id, distance, suggested flag. For example "42,3.5,1" gives
             // AssetId 42, DistanceFromSite 3.5, Suggested true.
             AssetId = Convert.ToInt64(sa[0]);
-            DistanceFromSite = Convert.ToDouble(sa[1]);
+            DistanceFromSite = Convert.ToDouble(sa[1], CultureInfo.InvariantCulture);
             // Only the exact text "1" means true; any other value reads as false.
             Suggested = (sa[2] == "1");
 
@@ -51,10 +52,9 @@ namespace Zenlanix.Fleet.Services.JobSite {
             base.OnXmlSerialize(node);
 
             // Order here must match the reads in OnXmlDeserialize. The distance is formatted with
-            // the current culture, so a culture whose decimal separator is a comma would add a
-            // fourth comma-separated field.
+            // the invariant culture, so its decimal separator never adds a comma-separated field.
             WriteString(node, "A", 
-                string.Format("{0},{1},{2}",
+                string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}",
                     AssetId, DistanceFromSite,Suggested ? 1 : 0));
             WriteString(node, "B", VIN);
             WriteString(node, "C", AssetName);
