@@ -66,6 +66,11 @@ namespace Zenlanix.Fleet.Services.Tests
                 Assert.Null(got.GetLayer(6, true));
                 Assert.Null(got.GetLayer(5, false));
 
+                var failed = new MachineAlertViewQueryResult { ID = "V2" };
+                failed.Layers.Add(new MachineAlertViewLayerQueryResult { ErrorMessage = "Layer query failed" });
+                host.SetAnswer("QueryMachineAlertView", failed);
+                Assert.Equal("Layer query failed", client.QueryMachineAlertView("C1", "V2", new MachineAlertViewQueryParameter { ViewID = "V2" }).Layers.Single().ErrorMessage);
+
                 host.SetAnswer("GetAlertViewByID", view);
                 AlertViewItem gotview = client.GetAlertViewByID("V1", true);
 

@@ -153,9 +153,12 @@ namespace Zenlanix.Fleet.Services.MapView
 
 			DTO.WriteString(node, "ErrorMessage", this.ErrorMessage);
 
-			XElement node2 = DTO.WriteString(node, "Layer", string.Empty);
-			// Layer must be set before serializing, because ToXml is called on it directly.
-			this.Layer.ToXml(node2);
+			if(this.Layer != null)
+			{
+				XElement node2 = DTO.WriteString(node, "Layer", string.Empty);
+				// The Layer element is written only when Layer is set.
+				this.Layer.ToXml(node2);
+			}
 
 			if(this._CriteriaMachines.Count > 0)
 			{
