@@ -23,6 +23,8 @@ namespace Zenlanix.Fleet.Services.MapView.MapAlertLayer {
             typeof(LookupDataSourceItem[]),
             typeof(MachineAlertViewLayerQueryResult),
             typeof(MachineAlertViewLayerQueryResult[]),
+            typeof(MachineAlertViewQueryResult),
+            typeof(MachineAlertViewQueryResult[]),
         };
         /// <summary>
         /// The service is addressed by the interface's full name, so renaming or moving
