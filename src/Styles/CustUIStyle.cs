@@ -113,7 +113,7 @@ namespace Zenlanix.Fleet.Services.Styles
                 // their defaults.
                 this.UIStyleID = 1;
                 this.IsDefault = true;
-                this.TitleBarColor = ReadSubnode(node, "TitleBarColor", "");
+                this.TitleBarColor = node.Value;
                 return;
             }
 
