@@ -27,6 +27,9 @@ namespace Zenlanix.Fleet.Services.Tests
                 Assert.Equal("S1", result.SessionID);
                 Assert.Null(result.User);
                 Assert.Null(result.TermServices);
+
+                host.SetAnswer("GetLoginSession", new LoginSession { SessionID = "S1", AppName = "Fleet" });
+                Assert.Null(new AuthenticateClient(new[] { host.Address }).GetLoginSession("S1").User);
             }
         }
 

@@ -31,10 +31,12 @@ namespace Zenlanix.Fleet.Services.User
 			base.OnXmlSerialize(node);
 			WriteString(node, "SessionID", SessionID);
 			WriteString(node, "AppName", AppName);
-			// The User node is written unconditionally, so User must be set before serializing or
-			// ToXml throws NullReferenceException.
-			XElement n = WriteString(node, "User", null);
-			User.ToXml(n);
+			// The User node is written only when User is set.
+			if(User != null)
+			{
+				XElement n = WriteString(node, "User", null);
+				User.ToXml(n);
+			}
 		}
 	}
 }
