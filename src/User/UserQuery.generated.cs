@@ -172,10 +172,9 @@ namespace Zenlanix.Fleet.Services.User {
 			WriteInteger(node, "EmailOptOut", this.EmailOptOut ? 1 : 0);
 			WriteInteger(node, "SiteTitleStyleID", this.SiteTitleStyleID);
 			WriteString(node, "FOB", this.FOB);
-			// Written with the current culture, and read back with decimal.Parse, also under the
-			// current culture. A client and server with different decimal separators can misread
-			// the value, for example 12.5 read as 125, or fail to parse.
-			WriteString(node, "HourlyRate", this.HourlyRate.ToString());
+			// Written and read back under the invariant culture, so the decimal separator does not
+			// depend on the culture of the client or the server.
+			WriteString(node, "HourlyRate", this.HourlyRate.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			WriteInteger(node, "InsEmailList", this.InspectEmailList ? 1 : 0);
 			WriteInteger(node, "TeamIntelli", this.TeamIntelligenceUser ? 1 : 0);
 			WriteInteger(node, "PrimaryContact", this.PrimaryContact ? 1 : 0);
@@ -223,9 +222,9 @@ namespace Zenlanix.Fleet.Services.User {
 			this.EmailOptOut = ReadSubnode(node, "EmailOptOut", 0) > 0;
 			this.SiteTitleStyleID = ReadSubnode(node, "SiteTitleStyleID", 0);
 			this.FOB = ReadSubnode(node, "FOB", string.Empty);
-			// Throws if the element holds text that is not a number under the current culture;
+			// Throws if the element holds text that is not a number under the invariant culture;
 			// only a missing element falls back to "0".
-			this.HourlyRate = decimal.Parse(ReadSubnode(node, "HourlyRate", "0"));
+			this.HourlyRate = decimal.Parse(ReadSubnode(node, "HourlyRate", "0"), System.Globalization.CultureInfo.InvariantCulture);
 			this.InspectEmailList = ReadSubnode(node, "InsEmailList", 0) > 0;
 			this.TeamIntelligenceUser = ReadSubnode(node, "TeamIntelli", 0) > 0;
 			this.PrimaryContact = ReadSubnode(node, "PrimaryContact", 0) > 0;
