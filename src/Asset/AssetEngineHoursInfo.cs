@@ -1,5 +1,6 @@
 using Zenlanix.Standard;
 using System.Xml.Linq;
+using System.Globalization;
 
 namespace Zenlanix.Fleet.Services.Asset
 {
@@ -21,10 +22,9 @@ namespace Zenlanix.Fleet.Services.Asset
         protected override void OnXmlSerialize(XElement node)
         {
             base.OnXmlSerialize(node);
-            // Uses a culture-dependent ToString, so writer and reader must format numbers the same
-            // way.
-            WriteString(node, "Hours", Hours.ToString());
-            WriteString(node, "Corrected", Corrected.ToString());
+            // Uses the invariant culture's ToString, the number format ReadSubnode parses.
+            WriteString(node, "Hours", Hours.ToString(CultureInfo.InvariantCulture));
+            WriteString(node, "Corrected", Corrected.ToString(CultureInfo.InvariantCulture));
             WriteInteger(node, "IsPrimary", IsPrimary ? 1 : 0);
         }
     }

@@ -1,5 +1,6 @@
 using Zenlanix.Standard;
 using System.Xml.Linq;
+using System.Globalization;
 
 namespace Zenlanix.Fleet.Services.Asset
 {
@@ -39,10 +40,9 @@ namespace Zenlanix.Fleet.Services.Asset
         {
             base.OnXmlSerialize(node);
             WriteString(node, "UOM",this.UOM );
-            // Numbers use a culture-dependent ToString, so reading them back depends on the same
-            // number format.
-            WriteString(node, "Amount", this.Amount.ToString());
-            WriteString(node, "Percent", this.Percent.ToString());
+            // Numbers use the invariant culture's ToString, the number format ReadSubnode parses.
+            WriteString(node, "Amount", this.Amount.ToString(CultureInfo.InvariantCulture));
+            WriteString(node, "Percent", this.Percent.ToString(CultureInfo.InvariantCulture));
             WriteInteger(node, "IsPrimary", IsPrimary ? 1 : 0);
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Linq;
 using System.Xml.Linq;
@@ -277,7 +278,7 @@ namespace Zenlanix.Fleet.Services.Asset {
         /// A null value writes no element at all, so on reading the property keeps its null.
         /// </summary>
         private static void WriteValue(XElement node, String nodename, double? val) {
-            if (val.HasValue) DTO.WriteString(node, nodename, val.Value.ToString());
+            if (val.HasValue) DTO.WriteString(node, nodename, val.Value.ToString(CultureInfo.InvariantCulture));
         }
 
         private static void WriteValue(XElement node, String nodename, DateTime? val) {
@@ -318,17 +319,17 @@ namespace Zenlanix.Fleet.Services.Asset {
 
                 // Numbers are read back with Double.Parse, which matches the double.ToString used
                 // in WriteValue.
-                if (DTO.IsEqual(key, "EngineHours")) this.EngineHours = Double.Parse(e.Value);
+                if (DTO.IsEqual(key, "EngineHours")) this.EngineHours = Double.Parse(e.Value, CultureInfo.InvariantCulture);
                 else if (DTO.IsEqual(key, "EngineHoursDate")) this.EngineHoursDate = new DateTime(Convert.ToInt64(e.Value));
-                else if (DTO.IsEqual(key, "Odometer")) this.Odometer = Double.Parse(e.Value);
+                else if (DTO.IsEqual(key, "Odometer")) this.Odometer = Double.Parse(e.Value, CultureInfo.InvariantCulture);
                 else if (DTO.IsEqual(key, "OdometerDate")) this.OdometerDate = new DateTime(Convert.ToInt64(e.Value));
                 else if (DTO.IsEqual(key, "LocationDate")) this.LocationDate = new DateTime(Convert.ToInt64(e.Value));
                 else if (DTO.IsEqual(key, "OdometerUnits")) this.OdometerUnits = e.Value;
-                else if (DTO.IsEqual(key, "Latitude")) this.Latitude = Double.Parse(e.Value);
-                else if (DTO.IsEqual(key, "Longitude")) this.Longitude = Double.Parse(e.Value);
+                else if (DTO.IsEqual(key, "Latitude")) this.Latitude = Double.Parse(e.Value, CultureInfo.InvariantCulture);
+                else if (DTO.IsEqual(key, "Longitude")) this.Longitude = Double.Parse(e.Value, CultureInfo.InvariantCulture);
                 else if (DTO.IsEqual(key, "Street")) this.Street = e.Value;
-                else if (DTO.IsEqual(key, "Speed")) this.Speed = Double.Parse(e.Value);
-                else if (DTO.IsEqual(key, "PostedSpeedLimit")) this.PostedSpeedLimit = Double.Parse(e.Value);
+                else if (DTO.IsEqual(key, "Speed")) this.Speed = Double.Parse(e.Value, CultureInfo.InvariantCulture);
+                else if (DTO.IsEqual(key, "PostedSpeedLimit")) this.PostedSpeedLimit = Double.Parse(e.Value, CultureInfo.InvariantCulture);
                 else if (DTO.IsEqual(key, "SpeedUnits")) this.SpeedUnits = e.Value;
                 else if (DTO.IsEqual(key, "SpeedLimitUnits")) this.SpeedLimitUnits = e.Value;
             }

@@ -3,6 +3,7 @@ namespace Zenlanix.Fleet.Services.Asset
   using Zenlanix.Standard;
   using System;
   using System.Xml.Linq;
+  using System.Globalization;
 
   /// <summary>
   /// A completed maintenance record as XML. The hour and odometer readings are nullable, so a
@@ -35,10 +36,10 @@ namespace Zenlanix.Fleet.Services.Asset
       // Hours, Odometer and their alert versions are written only when they have a value. A
       // missing element leaves them null.
       if (xHours != null)
-        this.Hours = Convert.ToDouble(xHours.Value);
+        this.Hours = Convert.ToDouble(xHours.Value, CultureInfo.InvariantCulture);
       var xOdoemter = node.Element("Odometer");
       if (xOdoemter != null)
-        this.Odometer = Convert.ToDouble(xOdoemter.Value);
+        this.Odometer = Convert.ToDouble(xOdoemter.Value, CultureInfo.InvariantCulture);
       this.OdometerUom = ReadSubnode(node, "OdometerUom", string.Empty);
       // A missing completion or alert time becomes DateTime.MinValue, not null.
       this.CompetedTime = ReadSubnode(node, "CompetedTime", DateTime.MinValue);
@@ -46,10 +47,10 @@ namespace Zenlanix.Fleet.Services.Asset
       this.AlertType = ReadSubnode(node, "AlertType", string.Empty);
       var xAlertHours = node.Element("AlertHours");
       if (xAlertHours != null)
-        this.AlertHours = Convert.ToDouble(xAlertHours.Value);
+        this.AlertHours = Convert.ToDouble(xAlertHours.Value, CultureInfo.InvariantCulture);
       var xAlertOdometer = node.Element("AlertOdometer");
       if (xAlertOdometer != null)
-        this.AlertOdometer = Convert.ToDouble(xAlertOdometer.Value);
+        this.AlertOdometer = Convert.ToDouble(xAlertOdometer.Value, CultureInfo.InvariantCulture);
       this.AlertTime = ReadSubnode(node, "AlertTime", DateTime.MinValue);
       this.CompletedByUserIID = ReadSubnode(node, "CompletedByUserIID", string.Empty);
       this.CompletedByUserName = ReadSubnode(node, "CompletedByUserName", string.Empty);
@@ -62,17 +63,17 @@ namespace Zenlanix.Fleet.Services.Asset
       WriteString(node, "ID", this.ID);
       WriteString(node, "AssetID", this.AssetID.ToString());
       if (this.Hours.HasValue)
-        WriteString(node, "Hours", this.Hours.Value.ToString());
+        WriteString(node, "Hours", this.Hours.Value.ToString(CultureInfo.InvariantCulture));
       if (this.Odometer.HasValue)
-        WriteString(node, "Odometer", this.Odometer.Value.ToString());
+        WriteString(node, "Odometer", this.Odometer.Value.ToString(CultureInfo.InvariantCulture));
       WriteString(node, "OdometerUom", this.OdometerUom);
       WriteDateTime(node, "CompetedTime", this.CompetedTime);
       WriteDateTime(node, "CompetedLocalTime", this.CompetedLocalTime);
       WriteString(node, "AlertType", this.AlertType);
       if (this.AlertHours.HasValue)
-        WriteString(node, "AlertHours", this.AlertHours.Value.ToString());
+        WriteString(node, "AlertHours", this.AlertHours.Value.ToString(CultureInfo.InvariantCulture));
       if (this.AlertOdometer.HasValue)
-        WriteString(node, "AlertOdometer", this.AlertOdometer.Value.ToString());
+        WriteString(node, "AlertOdometer", this.AlertOdometer.Value.ToString(CultureInfo.InvariantCulture));
       WriteDateTime(node, "AlertTime", this.AlertTime);
       WriteString(node, "CompletedByUserIID", this.CompletedByUserIID);
       WriteString(node, "CompletedByUserName", this.CompletedByUserName);

@@ -2,6 +2,7 @@ namespace Zenlanix.Fleet.Services.Asset
 {
   using Zenlanix.Standard;
   using System.Xml.Linq;
+  using System.Globalization;
 
   /// <summary>
   /// Odometer attributes that sit on top of the base asset attribute fields. Corrected is stored
@@ -29,8 +30,8 @@ namespace Zenlanix.Fleet.Services.Asset
     {
       base.OnXmlSerialize(node);
       WriteString(node, "UOM", this.UOM);
-      WriteString(node, "Odometer", this.Odometer.ToString());
-      WriteString(node, "Corrected", this.Corrected.ToString());
+      WriteString(node, "Odometer", this.Odometer.ToString(CultureInfo.InvariantCulture));
+      WriteString(node, "Corrected", this.Corrected.ToString(CultureInfo.InvariantCulture));
       WriteInteger(node, "IsPrimary", this.IsPrimary ? 1 : 0);
     }
   }

@@ -2,6 +2,7 @@ using Zenlanix.Standard;
 using Zenlanix.Fleet.Services.User;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace Zenlanix.Fleet.Services.Asset
@@ -536,9 +537,9 @@ namespace Zenlanix.Fleet.Services.Asset
             WriteString(node, "Vendor", Vendor);
             WriteString(node, "Term", Term.ToString());
             WriteString(node, "TermUnit", TermUnit);
-            // double.ToString() with no format follows the current culture. The decimal separator
-            // in the written text therefore depends on the thread culture of the calling process.
-            WriteString(node, "RentalRate", RentalRate.ToString());
+            // double.ToString with the invariant culture, so the decimal separator in the written
+            // text does not depend on the thread culture of the calling process.
+            WriteString(node, "RentalRate", RentalRate.ToString(CultureInfo.InvariantCulture));
             WriteDateTime(node, "RentalDate", RentalDate);
             WriteDateTime(node, "ProjectReturnDate", ProjectReturnDate);
             WriteDateTime(node, "ReturnDate", ReturnDate);
@@ -549,8 +550,8 @@ namespace Zenlanix.Fleet.Services.Asset
             // Hide goes out as "1"/"0" so that OnXmlDeserialize can read it back through
             // Convert.ToInt32.
             WriteString(node, "Hide", (Hide ? "1" : "0"));
-            // Like RentalRate, this uses the current culture's number format.
-            WriteString(node, "InsuredValue", InsuredValue.ToString());
+            // Like RentalRate, this uses the invariant culture's number format.
+            WriteString(node, "InsuredValue", InsuredValue.ToString(CultureInfo.InvariantCulture));
         }
     }
 
@@ -587,8 +588,8 @@ namespace Zenlanix.Fleet.Services.Asset
             WriteDateTime(node, "RentalDate", RentalDate);
             WriteDateTime(node, "ReturnDate", ReturnDate);
             WriteDateTime(node, "PrjReturnDate", PrjReturnDate);
-            // Same culture-dependent number formatting as the other double fields.
-            WriteString(node, "Rate", Rate.ToString());
+            // Same invariant number formatting as the other double fields.
+            WriteString(node, "Rate", Rate.ToString(CultureInfo.InvariantCulture));
             WriteString(node, "Term", Term.ToString());
             WriteString(node, "TermUnit", TermUnit);
         }

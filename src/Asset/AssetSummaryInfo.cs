@@ -2,6 +2,7 @@ namespace Zenlanix.Fleet.Services.Asset
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Xml.Linq;
     using Zenlanix.Fleet.Services.Device;
     using Zenlanix.Standard;
@@ -183,9 +184,9 @@ namespace Zenlanix.Fleet.Services.Asset
 
             if (this.FuelLevel != null)
             {
-                // Uses the current culture, so the reader must parse with the same culture or the
-                // decimal separator may not match.
-                WriteString(node, "J", this.FuelLevel.Value.ToString());
+                // Uses the invariant culture, so the decimal separator does not depend on the
+                // culture of the writer or the reader.
+                WriteString(node, "J", this.FuelLevel.Value.ToString(CultureInfo.InvariantCulture));
             }
 
             if (this.Odometer != null)
@@ -301,8 +302,8 @@ namespace Zenlanix.Fleet.Services.Asset
                 }
                 else if (IsEqual(nodename, "J"))
                 {
-                    // Reads with the current culture, matching how the writer formats it.
-                    this.FuelLevel = Convert.ToDouble(subnode.Value);
+                    // Reads with the invariant culture, matching how the writer formats it.
+                    this.FuelLevel = Convert.ToDouble(subnode.Value, CultureInfo.InvariantCulture);
                 }
                 else if (IsEqual(nodename, "K"))
                 {

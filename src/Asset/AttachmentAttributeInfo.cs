@@ -1,5 +1,6 @@
 namespace Zenlanix.Fleet.Services.Asset
 {
+    using System.Globalization;
     using System.Text;
     using Zenlanix.Standard;
 
@@ -117,13 +118,13 @@ namespace Zenlanix.Fleet.Services.Asset
             sb.Append(SPLITCHAT);
 
             // A null number is written as an empty column so that it can be read back as null.
-            sb.Append(!this.Capacity_CYD.HasValue ? "" : this.Capacity_CYD.ToString());
+            sb.Append(!this.Capacity_CYD.HasValue ? "" : this.Capacity_CYD.Value.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAT);
-            sb.Append(!this.Capacity_Weight.HasValue ? "" : this.Capacity_Weight.ToString());
+            sb.Append(!this.Capacity_Weight.HasValue ? "" : this.Capacity_Weight.Value.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAT);
-            sb.Append(!this.Dimension1.HasValue ? "" : this.Dimension1.ToString());
+            sb.Append(!this.Dimension1.HasValue ? "" : this.Dimension1.Value.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAT);
-            sb.Append(!this.Dimension2.HasValue ? "" : this.Dimension2.ToString());
+            sb.Append(!this.Dimension2.HasValue ? "" : this.Dimension2.Value.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAT);
 
             // Appends the int 1 or 0, which LoadText compares against the string "1".
@@ -133,7 +134,7 @@ namespace Zenlanix.Fleet.Services.Asset
             sb.Append(!this.AttachedtoAssetId.HasValue ? "" : this.AttachedtoAssetId.ToString());
             sb.Append(SPLITCHAT);
 
-            sb.Append(!this.OldNumber.HasValue ? "" : this.OldNumber.ToString());
+            sb.Append(!this.OldNumber.HasValue ? "" : this.OldNumber.Value.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

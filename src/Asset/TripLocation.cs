@@ -1,6 +1,7 @@
 namespace Zenlanix.Fleet.Services.Asset
 {
     using System;
+    using System.Globalization;
     using System.Text;
 
     /// <summary>
@@ -77,13 +78,13 @@ namespace Zenlanix.Fleet.Services.Asset
             sb.Append(SPLITCHAR);
             sb.Append(this.LocalAsofTime.Ticks);
             sb.Append(SPLITCHAR);
-            // Numbers use the current culture; the text must be read back under the same culture.
-            sb.Append(this.Latitude);
+            // Numbers use the invariant culture, and FromString reads them back with it.
+            sb.Append(this.Latitude.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAR);
-            sb.Append(this.Longitude);
+            sb.Append(this.Longitude.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAR);
             // A null odometer is written as an empty column so that it comes back as null.
-            sb.Append(this.Odometer.HasValue ? this.Odometer.ToString() : string.Empty);
+            sb.Append(this.Odometer.HasValue ? this.Odometer.Value.ToString(CultureInfo.InvariantCulture) : string.Empty);
             sb.Append(SPLITCHAR);
             // Null strings become empty columns and come back as empty strings, not null.
             sb.Append(this.OdometerUnit == null ? string.Empty : this.OdometerUnit);
@@ -108,12 +109,12 @@ namespace Zenlanix.Fleet.Services.Asset
             this.LogId = Convert.ToInt64(cols[0]);
             this.AsofTime = new DateTime(Convert.ToInt64(cols[1]));
             this.LocalAsofTime = new DateTime(Convert.ToInt64(cols[2]));
-            this.Latitude = Convert.ToDouble(cols[3]);
-            this.Longitude = Convert.ToDouble(cols[4]);
+            this.Latitude = Convert.ToDouble(cols[3], CultureInfo.InvariantCulture);
+            this.Longitude = Convert.ToDouble(cols[4], CultureInfo.InvariantCulture);
             // A blank column leaves Odometer as it was, which is null on a new instance.
             if (!string.IsNullOrWhiteSpace(cols[5]))
             {
-                this.Odometer = Convert.ToDouble(cols[5]);
+                this.Odometer = Convert.ToDouble(cols[5], CultureInfo.InvariantCulture);
             }
 
             this.OdometerUnit = cols[6];

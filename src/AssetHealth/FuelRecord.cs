@@ -2,6 +2,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
     using Zenlanix.Standard;
     using System;
     using System.Xml.Linq;
+    using System.Globalization;
 
     /// <summary>
     /// Fuel purchase record exchanged as XML; dates travel as tick counts and Notes as Base64.
@@ -171,11 +172,11 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
             this.FuelType = ReadSubnode(node, "FuelType", string.Empty);
             this.FuelTypeName = ReadSubnode(node, "FuelTypeName", string.Empty);
             this.Uom = ReadSubnode(node, "Uom", string.Empty);
-            // decimal.Parse uses the current culture, and the writer's ToString does too, so both
-            // ends must share a culture, e.g. "1,5" versus "1.5".
-            this.Quantity = decimal.Parse(ReadSubnode(node, "Quantity", "0"));
-            this.UnitCost = decimal.Parse(ReadSubnode(node, "UnitCost", "0"));
-            this.TotalCost = decimal.Parse(ReadSubnode(node, "TotalCost", "0"));
+            // decimal.Parse uses the invariant culture, and the writer's ToString does too, so the
+            // text reads the same on any machine, e.g. "1.5".
+            this.Quantity = decimal.Parse(ReadSubnode(node, "Quantity", "0"), CultureInfo.InvariantCulture);
+            this.UnitCost = decimal.Parse(ReadSubnode(node, "UnitCost", "0"), CultureInfo.InvariantCulture);
+            this.TotalCost = decimal.Parse(ReadSubnode(node, "TotalCost", "0"), CultureInfo.InvariantCulture);
             // Notes are Base64-encoded on the wire, matching ToBase64String in OnXmlSerialize.
             this.Notes = FromBase64String(ReadSubnode(node, "Notes", string.Empty));
             this.DataSource = ReadSubnode(node, "DataSource", string.Empty);
@@ -206,15 +207,15 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
             WriteString(node, "RetailerCity", this.RetailerCity);
             WriteString(node, "RetailerState", this.RetailerState);
             WriteString(node, "RetailerZip", this.RetailerZip);
-            // Uses the current culture, like the quantity and cost values, so reading back under
-            // another culture can fail or misread the decimal point.
-            WriteString(node, "Odomerter", this.Odomerter.ToString());
+            // Uses the invariant culture, like the quantity and cost values, so the value reads
+            // back the same under any culture.
+            WriteString(node, "Odomerter", this.Odomerter.ToString(CultureInfo.InvariantCulture));
             WriteString(node, "FuelType", this.FuelType);
             WriteString(node, "FuelTypeName", this.FuelTypeName);
             WriteString(node, "Uom", this.Uom);
-            WriteString(node, "Quantity", this.Quantity.ToString());
-            WriteString(node, "UnitCost", this.UnitCost.ToString());
-            WriteString(node, "TotalCost", this.TotalCost.ToString());
+            WriteString(node, "Quantity", this.Quantity.ToString(CultureInfo.InvariantCulture));
+            WriteString(node, "UnitCost", this.UnitCost.ToString(CultureInfo.InvariantCulture));
+            WriteString(node, "TotalCost", this.TotalCost.ToString(CultureInfo.InvariantCulture));
             WriteString(node, "Notes", ToBase64String(this.Notes));
             WriteString(node, "DataSource", this.DataSource);
             WriteString(node, "BrandName", this.BrandName);

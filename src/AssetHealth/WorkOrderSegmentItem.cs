@@ -1,6 +1,7 @@
 #region using;
 
 using System;
+using System.Globalization;
 using Zenlanix.Standard;
 
 using System.Xml.Linq;
@@ -67,10 +68,10 @@ namespace Zenlanix.Fleet.Services.AssetHealth
 			this.JobsiteName = ReadSubnode(node, "JobsiteName", string.Empty);
 			this.UserIID = ReadSubnode(node, "UserIID", string.Empty);
 			this.UserName = ReadSubnode(node, "UserName", string.Empty);
-			// decimal.Parse uses the current culture on both ends, so writer and reader must agree
-			// on the decimal separator.
-			this.Cost = decimal.Parse(ReadSubnode(node, "Cost", "0"));
-			this.Hours = decimal.Parse(ReadSubnode(node, "Hours", "0"));
+			// decimal.Parse uses the invariant culture on both ends, so writer and reader always
+			// agree on the decimal separator.
+			this.Cost = decimal.Parse(ReadSubnode(node, "Cost", "0"), CultureInfo.InvariantCulture);
+			this.Hours = decimal.Parse(ReadSubnode(node, "Hours", "0"), CultureInfo.InvariantCulture);
 			this.Description = FromBase64String(ReadSubnode(node, "Description", string.Empty));
 			this.Notes = FromBase64String(ReadSubnode(node, "Notes", string.Empty));
 			// Any value above zero reads as true; a missing node reads as false.
@@ -90,8 +91,8 @@ namespace Zenlanix.Fleet.Services.AssetHealth
 			WriteString(node, "JobsiteName", this.JobsiteName);
 			WriteString(node, "UserIID", this.UserIID);
 			WriteString(node, "UserName", this.UserName);
-			WriteString(node, "Cost", this.Cost.ToString());
-			WriteString(node, "Hours", this.Hours.ToString());
+			WriteString(node, "Cost", this.Cost.ToString(CultureInfo.InvariantCulture));
+			WriteString(node, "Hours", this.Hours.ToString(CultureInfo.InvariantCulture));
 			WriteString(node, "Description", ToBase64String(Description));
 			WriteString(node, "Notes", ToBase64String(Notes));
 			// The flag is written as "1" or "0" to match the integer read in OnXmlDeserialize.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace Zenlanix.Fleet.Services.Customer
@@ -63,10 +64,10 @@ namespace Zenlanix.Fleet.Services.Customer
             WriteString(node, "Zip", this.Zip);
             WriteString(node, "Notes", this.Notes);
             WriteString(node, "LocType", this.LocationType);
-            // ToString uses the current culture, so a comma decimal separator can be written. A
-            // reader using invariant parsing would then not read the value back the same.
-            WriteString(node, "Lat", this.Latitude.ToString());
-            WriteString(node, "Lon", this.Longitude.ToString());
+            // ToString uses the invariant culture, so the reader's invariant parsing reads the
+            // value back the same.
+            WriteString(node, "Lat", this.Latitude.ToString(CultureInfo.InvariantCulture));
+            WriteString(node, "Lon", this.Longitude.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

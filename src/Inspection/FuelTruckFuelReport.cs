@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using Zenlanix.Standard;
 
@@ -95,7 +96,7 @@ namespace Zenlanix.Fleet.Services.Inspection
             sb.Append(InvolvedAccident == null ? string.Empty : InvolvedAccident);
             sb.Append(SPLITCHAR);
 
-            sb.Append(InchesLeftonTruck);
+            sb.Append(InchesLeftonTruck.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAR);
 
             sb.Append(CheckInLocal.Ticks);
@@ -135,11 +136,11 @@ namespace Zenlanix.Fleet.Services.Inspection
             sb.Append(EmployeeId);
             sb.Append(SPLITCHAR);
 
-            // The doubles use the current culture's number format, and LoadText parses them with
-            // the current culture, so both ends need the same culture.
-            sb.Append(this.StartMasterMeter);
+            // The doubles use the invariant culture's number format, and LoadText parses them with
+            // the invariant culture, so both ends agree whatever their cultures.
+            sb.Append(this.StartMasterMeter.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAR);
-            sb.Append(this.EndMasterMeter);
+            sb.Append(this.EndMasterMeter.ToString(CultureInfo.InvariantCulture));
             sb.Append(SPLITCHAR);
 
             sb.Append(EmployeeNumber == null ? string.Empty : EmployeeNumber);
@@ -163,7 +164,7 @@ namespace Zenlanix.Fleet.Services.Inspection
             EmployeeName = a[5];
             WitnessedAccident = a[6];
             InvolvedAccident = a[7];
-            InchesLeftonTruck = Convert.ToDouble(a[8]);
+            InchesLeftonTruck = Convert.ToDouble(a[8], CultureInfo.InvariantCulture);
 
             CheckInLocal = new DateTime(Convert.ToInt64(a[9]));
             // "0" is the marker ToString writes for a null CheckOutLocal; in that case the
@@ -186,8 +187,8 @@ namespace Zenlanix.Fleet.Services.Inspection
             this.CheckInDamagetoFueltruck = a[12];
             this.CheckOutDamagetoFueltruck = a[13];
             this.EmployeeId = a[14];
-            this.StartMasterMeter = Convert.ToDouble(a[15]);
-            this.EndMasterMeter = Convert.ToDouble(a[16]);
+            this.StartMasterMeter = Convert.ToDouble(a[15], CultureInfo.InvariantCulture);
+            this.EndMasterMeter = Convert.ToDouble(a[16], CultureInfo.InvariantCulture);
             this.EmployeeNumber = a[17];
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 namespace Zenlanix.Fleet.Services.MapView
@@ -253,15 +254,15 @@ namespace Zenlanix.Fleet.Services.MapView
 			sb.Append(this.Name);
 			sb.Append(SPLITCHAR);
 
-			// Doubles and ticks are appended with the current culture's number format and read
-			// back by ParseDouble. Both sides must agree on the decimal separator.
-			sb.Append(this.Latitude);
+			// Doubles are appended with the invariant culture's number format and read back by
+			// ParseDouble, which uses it too, so both sides agree on the decimal separator.
+			sb.Append(this.Latitude.ToString(CultureInfo.InvariantCulture));
 			sb.Append(SPLITCHAR);
 
-			sb.Append(this.Longitude);
+			sb.Append(this.Longitude.ToString(CultureInfo.InvariantCulture));
 			sb.Append(SPLITCHAR);
 
-			sb.Append(this.Radius);
+			sb.Append(this.Radius.ToString(CultureInfo.InvariantCulture));
 			sb.Append(SPLITCHAR);
 
 			sb.Append(this.RadiusUOM);

@@ -1,6 +1,7 @@
 using System;
 using Zenlanix.Standard;
 using System.Xml.Linq;
+using System.Globalization;
 using Zenlanix.Fleet.Services.Asset;
 
 namespace Zenlanix.Fleet.Services.OTRConfig
@@ -119,13 +120,13 @@ namespace Zenlanix.Fleet.Services.OTRConfig
             DTO.WriteString(node, "State", this.State);
             DTO.WriteString(node, "PostalCode", this.PostalCode);
             DTO.WriteString(node, "Country", this.Country);
-            // ToString() uses the current culture, so a comma decimal separator may be written;
-            // the reader must parse with the same culture.
-            DTO.WriteString(node, "StartingSpeed", this.StartingSpeed.ToString());
+            // ToString uses the invariant culture, so the decimal separator is always a point, as
+            // the reader expects.
+            DTO.WriteString(node, "StartingSpeed", this.StartingSpeed.ToString(CultureInfo.InvariantCulture));
             DTO.WriteString(node, "SpeedUnits", this.SpeedUnits);
-            DTO.WriteString(node, "Duration", this.Duration.ToString());
+            DTO.WriteString(node, "Duration", this.Duration.ToString(CultureInfo.InvariantCulture));
             DTO.WriteString(node, "DurationUnits", this.DurationUnits);
-            DTO.WriteString(node, "Magnitude", this.Magnitude.ToString());
+            DTO.WriteString(node, "Magnitude", this.Magnitude.ToString(CultureInfo.InvariantCulture));
             DTO.WriteString(node, "MagnitudeUnits", this.MagnitudeUnits);
             DTO.WriteString(node, "Excluded", this.Excluded ? "1" : "0");
         }

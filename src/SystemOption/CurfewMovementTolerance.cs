@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Linq;
 using System.Web;
 using Zenlanix;
@@ -16,8 +17,8 @@ namespace Zenlanix.Fleet.Services.SystemOption {
 		protected override void OnXmlDeserialize(XElement node) {
 			base.OnXmlDeserialize(node);
 			// A missing DFT element gives 0 rather than DEFAULT_TOLERANCE, and the value is parsed
-			// under the current culture.
-			this.DefaultTolerance = Convert.ToDecimal(ReadSubnode(node, "DFT", "0"));
+			// under the invariant culture.
+			this.DefaultTolerance = Convert.ToDecimal(ReadSubnode(node, "DFT", "0"), CultureInfo.InvariantCulture);
 			XElement sitesElem = node.Element("Sites");
 			if (sitesElem != null) {
 				// Items are added to the existing list without clearing it first, so deserialising
@@ -32,7 +33,7 @@ namespace Zenlanix.Fleet.Services.SystemOption {
 
 		protected override void OnXmlSerialize(XElement node) {
 			base.OnXmlSerialize(node);
-			WriteString(node, "DFT", this.DefaultTolerance.ToString());
+			WriteString(node, "DFT", this.DefaultTolerance.ToString(CultureInfo.InvariantCulture));
 			// The Sites element is left out when the list is empty, and the reader treats a
 			// missing Sites element as an empty list.
 			if (this.JobSites.Count > 0) {

@@ -1,5 +1,6 @@
 using Zenlanix.Standard;
 using System.Xml.Linq;
+using System.Globalization;
 
 namespace Zenlanix.Fleet.Services.SystemOption
 {
@@ -33,9 +34,9 @@ namespace Zenlanix.Fleet.Services.SystemOption
             base.OnXmlSerialize(node);
 
             WriteString(node, "Name", this.Name);
-            // Written with the current culture's ToString, so reading must parse the same format.
-            WriteString(node, "Value", this.Value.ToString());
-            WriteString(node, "DefaultValue", this.DefaultValue.ToString());
+            // Written with the invariant culture's ToString, the format ReadSubnode parses.
+            WriteString(node, "Value", this.Value.ToString(CultureInfo.InvariantCulture));
+            WriteString(node, "DefaultValue", this.DefaultValue.ToString(CultureInfo.InvariantCulture));
             WriteString(node, "Notes", ToBase64String(this.Notes));
         }
     }

@@ -1,6 +1,7 @@
 using Zenlanix.Standard;
 using System;
 using System.Xml.Linq;
+using System.Globalization;
 
 namespace Zenlanix.Fleet.Services.SystemOption
 {
@@ -21,7 +22,7 @@ namespace Zenlanix.Fleet.Services.SystemOption
             base.OnXmlSerialize(node);
             WriteString(node, "Id", JobSiteId.ToString());
             WriteString(node, "Name", JobSiteName);
-            WriteString(node, "Tol", Tolerance.ToString());
+            WriteString(node, "Tol", Tolerance.ToString(CultureInfo.InvariantCulture));
         }
 
         protected override void OnXmlDeserialize(XElement node)

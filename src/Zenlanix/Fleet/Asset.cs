@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -321,7 +322,7 @@ namespace Zenlanix.Fleet
 
                     // Hours is written as text and read back as a double with a default of 0.0
                     // when the node is missing.
-                    DTO.WriteString(node, "Hours", Hours.ToString());
+                    DTO.WriteString(node, "Hours", Hours.ToString(CultureInfo.InvariantCulture));
                     DTO.WriteInteger(node, "IsPrimary", IsPrimary ? 1 : 0);
                 }
             }
