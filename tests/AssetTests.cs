@@ -11,7 +11,7 @@ namespace Zenlanix.Fleet.Services.Tests
     /// <summary>
     /// The arguments of a received call that are plain values (strings, numbers, dates, flags, value arrays).
     /// </summary>
-    internal static class Issue3Wire
+    internal static class CallArguments
     {
         public static object[] Args(ReceivedCall call)
         {
@@ -34,19 +34,19 @@ namespace Zenlanix.Fleet.Services.Tests
                 AssetBasicInfo[] assets = client.GetAssetBasicInfo("C1", "load", new long[0], 1);
                 Assert.Equal(typeof(IAssetQuery).FullName, host.LastCall.Service);
                 Assert.Equal("GetAssetBasicInfo", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", "load", null, 1 }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", "load", null, 1 }, CallArguments.Args(host.LastCall));
                 Assert.Equal("Loader", Assert.Single(assets).Name);
 
                 host.SetAnswer("SubmitComment", 99L);
                 Assert.Equal(99, client.SubmitAssetComment("C1", "U1", 7, "oil leak"));
                 Assert.Equal(typeof(DocCommentProvider).FullName, host.LastCall.Service);
                 Assert.Equal("SubmitComment", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", "U1", "MACHINE", "7", "oil leak", false }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", "U1", "MACHINE", "7", "oil leak", false }, CallArguments.Args(host.LastCall));
 
                 host.SetAnswer("GetComments", new[] { new CommentInfo { Id = 99, UserIID = "U1", Comment = "oil leak", IsPrivate = true } });
                 CommentInfo comment = Assert.Single(client.GetAssetComments("C1", 7));
                 Assert.Equal(typeof(DocCommentProvider).FullName, host.LastCall.Service);
-                Assert.Equal(new object[] { "C1", "MACHINE", "7" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", "MACHINE", "7" }, CallArguments.Args(host.LastCall));
                 Assert.Equal((99L, "U1", "oil leak", true), (comment.Id, comment.UserIID, comment.Comment, comment.IsPrivate));
             }
         }
@@ -61,7 +61,7 @@ namespace Zenlanix.Fleet.Services.Tests
                 client.AdjustOdometer("C1", 7, "Calamp", AsOf.AddHours(-5), AsOf, 1234.5, "mile", "fix", "U1");
                 Assert.Equal(typeof(IAssetDataAdjustment).FullName, host.LastCall.Service);
                 Assert.Equal("AdjustOdometer", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 7L, "Calamp", AsOf.AddHours(-5), AsOf, 1234.5, "mile", "fix", "U1" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 7L, "Calamp", AsOf.AddHours(-5), AsOf, 1234.5, "mile", "fix", "U1" }, CallArguments.Args(host.LastCall));
 
                 host.SetAnswer("GetEngineHoursAdjustmentHistory", new[] { new AssetEngineHoursAdjustInfo { LogId = 3, AssetId = 7, EngineHours = 512.25, Notes = "reset <a>", UserName = "Ann", EngineHoursTime = AsOf } });
                 CultureInfo culture = CultureInfo.CurrentCulture;
@@ -90,7 +90,7 @@ namespace Zenlanix.Fleet.Services.Tests
 
                 client.MergeAsset("C1", 7, 8, "duplicate");
                 Assert.Equal("MergeAsset", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 7L, 8L, "duplicate" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 7L, 8L, "duplicate" }, CallArguments.Args(host.LastCall));
             }
         }
 
@@ -107,7 +107,7 @@ namespace Zenlanix.Fleet.Services.Tests
 
                 Assert.Equal(typeof(IAssetLocationQuery).FullName, host.LastCall.Service);
                 Assert.Equal("_GetLocationPrimaryDataSource", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 7L }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 7L }, CallArguments.Args(host.LastCall));
                 Assert.Equal(source, ds?.Item1);
                 Assert.Equal(subsource, ds?.Item2);
             }
@@ -123,7 +123,7 @@ namespace Zenlanix.Fleet.Services.Tests
 
                 Assert.Equal(typeof(IAssetClassProvider).FullName, host.LastCall.Service);
                 Assert.Equal("UpdateOrCreateModel", host.LastCall.Operation);
-                Assert.Equal(new object[] { 3, 0, "320", 9, "U1" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { 3, 0, "320", 9, "U1" }, CallArguments.Args(host.LastCall));
                 Assert.Equal((11, "CAT", "Excavator"), (model.ID, model.MakeName, model.TypeName));
             }
         }
@@ -137,7 +137,7 @@ namespace Zenlanix.Fleet.Services.Tests
                 client.UploadAssetDocument("C1", 7, "Manual", "Operator manual", "pdf", "", true, false, true, new byte[] { 1, 2, 3 }, "U1");
                 Assert.Equal(typeof(IAssetDocument).FullName, host.LastCall.Service);
                 Assert.Equal("UploadAssetDocument", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 7L, "Manual", "Operator manual", "pdf", "", true, false, true, new byte[] { 1, 2, 3 }, "U1" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 7L, "Manual", "Operator manual", "pdf", "", true, false, true, new byte[] { 1, 2, 3 }, "U1" }, CallArguments.Args(host.LastCall));
 
                 host.SetAnswer("GetAssetDocuments", new[] { new AssetDocumentInfo { Id = 4, Name = "Manual", AddedOn = AsOf, VisibleOnWorkOrder = true, VisibleOnMobile = true, ServiceId = "S9" } });
                 AssetDocumentInfo doc = Assert.Single(client.GetAssetDocuments("C1", 7));

@@ -17,7 +17,7 @@ namespace Zenlanix.Fleet.Services.Tests
 
                 Assert.Equal(typeof(IAttachmentManagement).FullName, host.LastCall.Service);
                 Assert.Equal(operation, host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 12L, "Gate", "Left site", new[] { "5551234567", "ann@example.com" }, "U1" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 12L, "Gate", "Left site", new[] { "5551234567", "ann@example.com" }, "U1" }, CallArguments.Args(host.LastCall));
             }
         }
     }

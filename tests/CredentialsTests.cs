@@ -30,7 +30,7 @@ namespace Zenlanix.Fleet.Services.Tests
                 JDOrganizationInfo org = Assert.Single(new JDAPICredentialProvider(new[] { host.Address }).GetOrganizations("C1", "T7"));
                 Assert.Equal(typeof(IJDAPICredentialProvider).FullName, host.LastCall.Service);
                 Assert.Equal("GetOrganizations", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", "T7" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", "T7" }, CallArguments.Args(host.LastCall));
                 Assert.Equal(("42", "Acme", "customer", true), (org.Id, org.Name, org.OrgType, org.Member));
             }
         }

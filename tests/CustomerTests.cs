@@ -26,7 +26,7 @@ namespace Zenlanix.Fleet.Services.Tests
                 modules.SetCompanyModuleActive("C1", "WO", false, "trial over");
                 Assert.Equal(typeof(IModuleProvider).FullName, host.LastCall.Service);
                 Assert.Equal("SetCompanyModuleActive", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", "WO", false, "trial over" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", "WO", false, "trial over" }, CallArguments.Args(host.LastCall));
             }
         }
 

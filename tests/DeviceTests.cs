@@ -21,12 +21,12 @@ namespace Zenlanix.Fleet.Services.Tests
                     new[] { Tuple.Create("a.jpg", Encoding.ASCII.GetBytes("ABC")), Tuple.Create("b.jpg", Encoding.ASCII.GetBytes("DEF")) }, "U1", installed);
                 Assert.Equal(typeof(IDeviceManager).FullName, host.LastCall.Service);
                 Assert.Equal("_AddInstallNotes", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 5L, 7L, "under seat", "a.jpg\u00AAQUJD\u00ABb.jpg\u00AAREVG", "U1", installed }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 5L, 7L, "under seat", "a.jpg\u00AAQUJD\u00ABb.jpg\u00AAREVG", "U1", installed }, CallArguments.Args(host.LastCall));
                 Assert.Equal(21, id);
 
                 host.SetAnswer("_GetCalampDeviceSN", "4661234567;AIR99");
                 Assert.Equal(Tuple.Create("4661234567", "AIR99"), devices.GetCalampDeviceSN("AIR99"));
-                Assert.Equal(new object[] { "AIR99" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "AIR99" }, CallArguments.Args(host.LastCall));
 
                 host.SetAnswer("_GetPairingAttachmentData", "seat.jpg\u00AAimage/jpeg\u00AAQUJD");
                 Tuple<string, string, byte[]> file = devices.GetPairingAttachmentData("F1");

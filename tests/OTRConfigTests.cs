@@ -19,12 +19,12 @@ namespace Zenlanix.Fleet.Services.Tests
                 HarshDrivingInfo e = Assert.Single(client.GetHarshDrivingEvents("C1", start, start.AddDays(1)));
                 Assert.Equal(typeof(IOTRConfigManager).FullName, host.LastCall.Service);
                 Assert.Equal("GetHarshDrivingEvents", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", start, start.AddDays(1) }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", start, start.AddDays(1) }, CallArguments.Args(host.LastCall));
                 Assert.Equal((70L, "Truck", start.AddHours(3).Ticks, 42.5, 0.45, true), (e.LogID, e.DisplayName, e.AsofTime.Ticks, e.StartingSpeed, e.Magnitude, e.Excluded));
 
                 client.ExcludedHarshDrivingEvents("C1", 7, new long[] { 70, 71 }, "U1", "sensor fault");
                 Assert.Equal("ExcludedHarshDrivingEvents", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 7L, new long[] { 70, 71 }, "U1", "sensor fault" }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 7L, new long[] { 70, 71 }, "U1", "sensor fault" }, CallArguments.Args(host.LastCall));
             }
         }
     }

@@ -18,12 +18,12 @@ namespace Zenlanix.Fleet.Services.Tests
                 Assert.Equal(12, partners.SubmitComment("C1", 3, "called back", true));
                 Assert.Equal(typeof(IBusinessPartnerProvider).FullName, host.LastCall.Service);
                 Assert.Equal("SubmitComment", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 3, "called back", true }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 3, "called back", true }, CallArguments.Args(host.LastCall));
 
                 host.SetAnswer("GetContacts", new[] { new ContactInfo { Id = 8, Name = "Ann", MobilePhone = "555-123-4567", ContactPreference = ContactPreferences.Phone, Active = true, CanOpenWO = true, MobilePhoneStatus = 412 } });
                 ContactInfo contact = Assert.Single(partners.GetContacts("C1", 3));
                 Assert.Equal("GetContacts", host.LastCall.Operation);
-                Assert.Equal(new object[] { "C1", 3 }, Issue3Wire.Args(host.LastCall));
+                Assert.Equal(new object[] { "C1", 3 }, CallArguments.Args(host.LastCall));
                 Assert.Equal((8L, "5551234567", ContactPreferences.Phone, true, false, true, 412), (contact.Id, contact.MobilePhone, contact.ContactPreference, contact.Active, contact.OptOut, contact.CanOpenWO, contact.MobilePhoneStatus));
             }
         }
