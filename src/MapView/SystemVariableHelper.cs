@@ -72,9 +72,8 @@ namespace Zenlanix.Fleet.Services.MapView
 
 			string r = text;
 
-			// Year, month and day are replaced before @today. For example, "@day" inside "@today"
-			// turns "@today" into "@to12" when the day is 12, so @today is never reached. That
-			// makes this order significant.
+			// Year, month and day are replaced before @today. None of them occurs inside @today or
+			// @now, so this order does not change the result.
 			r = SystemVariableHelper.Replace(r, SystemVariableHelper.SYS_VAR_YEAR, DateTime.Today.Year.ToString());
 			r = SystemVariableHelper.Replace(r, SystemVariableHelper.SYS_VAR_MONTH, DateTime.Today.Month.ToString());
 			r = SystemVariableHelper.Replace(r, SystemVariableHelper.SYS_VAR_DAY, DateTime.Today.Day.ToString());

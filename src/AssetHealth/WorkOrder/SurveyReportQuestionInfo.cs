@@ -51,8 +51,8 @@ namespace Zenlanix.Fleet.Services.AssetHealth.WorkOrder
         }
 
         /// <summary>
-        /// Each ROW-separated row becomes one question, so an empty txt yields one blank question;
-        /// callers check for whitespace first.
+        /// Each ROW-separated row becomes one question, so an empty txt gives one empty row, which
+        /// LoadText cannot read; callers check for whitespace first.
         /// </summary>
         public static void LoadItems(
             String txt,
