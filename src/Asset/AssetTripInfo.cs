@@ -55,15 +55,15 @@ namespace Zenlanix.Fleet.Services.Asset
         {
             get
             {
-                string trpDist = string.Empty;
+                string unit = string.Empty;
                 if (this.TripOn != null && this.TripOff != null)
                 {
                     // The on-location unit is the only one used, on the assumption that both ends
                     // share a unit.
-                    trpDist = this.TripOn.OdometerUnit;
+                    unit = this.TripOn.OdometerUnit;
                 }
 
-                return trpDist;
+                return unit;
             }
         }
 

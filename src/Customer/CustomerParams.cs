@@ -30,13 +30,13 @@ namespace Zenlanix.Fleet.Services.Customer
         {
             // Values may themselves contain '='; only the first '=' splits the pair. A non-blank
             // segment with no '=' makes IndexOf return -1, and Substring then throws.
-            string[] snmans = txt.Split(new char[] { SPLIT_CHAR });
-            foreach(string stxt in snmans)
+            string[] pairs = txt.Split(new char[] { SPLIT_CHAR });
+            foreach(string pair in pairs)
             {
-                if (string.IsNullOrWhiteSpace(stxt)) continue;
-                int ioff = stxt.IndexOf(COL_CHAR);
-                string key = stxt.Substring(0, ioff);
-                string val = stxt.Substring(ioff + 1);
+                if (string.IsNullOrWhiteSpace(pair)) continue;
+                int index = pair.IndexOf(COL_CHAR);
+                string key = pair.Substring(0, index);
+                string val = pair.Substring(index + 1);
                 // Later duplicates overwrite earlier ones. Keys compare without regard to case.
                 this.Params[key] = val;
             }

@@ -44,10 +44,10 @@ namespace Zenlanix.Fleet.Services.User
                 // Only the first '=' separates key from value, so a value may itself contain '='.
                 // A segment with no '=' is skipped. The key must parse as an int, or
                 // Convert.ToInt32 throws.
-                int id = sst.IndexOf('=');
-                if (id < 0) continue;
-                var k = System.Convert.ToInt32(sst.Substring(0, id));
-                var v = sst.Substring(id + 1);
+                int index = sst.IndexOf('=');
+                if (index < 0) continue;
+                var k = System.Convert.ToInt32(sst.Substring(0, index));
+                var v = sst.Substring(index + 1);
                 this.Items.Add(k, v);
             }
         }
