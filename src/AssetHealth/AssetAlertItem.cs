@@ -38,7 +38,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
             // Fields are taken by position, so a text with fewer than 25 fields throws
             // IndexOutOfRangeException and an 'ª' inside any string field shifts every later
             // field.
-            string[] strArrays = txt.Split('ª');
+            string[] strArrays = txt.Split(SPLIT);
             ID = ParseInt64(strArrays[0]);
             // Both alert times are required: .Value throws when the field is empty or unparsable,
             // unlike CompletedDate, which may stay null.
@@ -77,31 +77,31 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
         }
         public override void ToString(StringBuilder sb) {
             Append(sb, ID);
-            Append(sb, 'ª', AlertTime);
-            Append(sb, 'ª', AlertLocalTime);
-            Append(sb, 'ª', AlertType);
-            Append(sb, 'ª', Title);
-            Append(sb, 'ª', Description);
-            Append(sb, 'ª', AssetID);
-            Append(sb, 'ª', VIN);
-            Append(sb, 'ª', AssetName);
-            Append(sb, 'ª', ModelName);
-            Append(sb, 'ª', MakeName);
-            Append(sb, 'ª', AssetTypeName);
-            Append(sb, 'ª', EngineHours);
-            Append(sb, 'ª', Completed ? "1" : "0");
-            Append(sb, 'ª', CompletedDate);
-            Append(sb, 'ª', (int)Category);
-            Append(sb, 'ª', ServiceDescription);
-            Append(sb, 'ª', ScheduleID);
-            Append(sb, 'ª', IntervalID);
-            Append(sb, 'ª', Recurring ? "1" : "0");
-            Append(sb, 'ª', Priority);
-            Append(sb, 'ª', ExpectedCost);
+            Append(sb, SPLIT, AlertTime);
+            Append(sb, SPLIT, AlertLocalTime);
+            Append(sb, SPLIT, AlertType);
+            Append(sb, SPLIT, Title);
+            Append(sb, SPLIT, Description);
+            Append(sb, SPLIT, AssetID);
+            Append(sb, SPLIT, VIN);
+            Append(sb, SPLIT, AssetName);
+            Append(sb, SPLIT, ModelName);
+            Append(sb, SPLIT, MakeName);
+            Append(sb, SPLIT, AssetTypeName);
+            Append(sb, SPLIT, EngineHours);
+            Append(sb, SPLIT, Completed ? "1" : "0");
+            Append(sb, SPLIT, CompletedDate);
+            Append(sb, SPLIT, (int)Category);
+            Append(sb, SPLIT, ServiceDescription);
+            Append(sb, SPLIT, ScheduleID);
+            Append(sb, SPLIT, IntervalID);
+            Append(sb, SPLIT, Recurring ? "1" : "0");
+            Append(sb, SPLIT, Priority);
+            Append(sb, SPLIT, ExpectedCost);
             // Joins ids with commas, e.g. 12, 15 become "12,15", matching the split in LoadText.
-            Append(sb, 'ª', string.Join<long>(",", RepeatedAlerts.ToArray()));
-            Append(sb, 'ª', AlertCount);
-            Append(sb, 'ª', Comment);
+            Append(sb, SPLIT, string.Join<long>(",", RepeatedAlerts.ToArray()));
+            Append(sb, SPLIT, AlertCount);
+            Append(sb, SPLIT, Comment);
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
         public override void LoadText(string txt) {
             // Fields are read by position; a '©' inside a string field shifts the rest and a
             // missing field throws.
-            string[] fields = txt.Split('©');
+            string[] fields = txt.Split(SPLIT_CHAR);
             Id = fields[0];
             Title = fields[1];
             Day = fields[2];
@@ -78,7 +78,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
             if (!string.IsNullOrWhiteSpace(fields[11])) {
                 // Each '«'-separated piece is parsed by CurfewTimePeriodInfo, which needs four
                 // '¬'-separated parts.
-                string[] strs = fields[11].Split('«');
+                string[] strs = fields[11].Split(SPLIT_CHAR1);
                 var list = new List<CurfewTimePeriodInfo>(strs.Length);
                 foreach (var str in strs) {
                     var item = new CurfewTimePeriodInfo();
@@ -90,19 +90,19 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
         }
         public override void ToString(StringBuilder sb) {
             Append(sb, Id);
-            Append(sb, '©', Title);
-            Append(sb, '©', Day);
-            Append(sb, '©', StartTime);
-            Append(sb, '©', EndTime);
-            Append(sb, '©', IsEnabled ? "1" : "0");
-            Append(sb, '©', DateAdded);
-            Append(sb, '©', AddBy);
-            Append(sb, '©', DateUpdated);
-            Append(sb, '©', UpdatedBy);
-            Append(sb, '©', TimePeriod);
+            Append(sb, SPLIT_CHAR, Title);
+            Append(sb, SPLIT_CHAR, Day);
+            Append(sb, SPLIT_CHAR, StartTime);
+            Append(sb, SPLIT_CHAR, EndTime);
+            Append(sb, SPLIT_CHAR, IsEnabled ? "1" : "0");
+            Append(sb, SPLIT_CHAR, DateAdded);
+            Append(sb, SPLIT_CHAR, AddBy);
+            Append(sb, SPLIT_CHAR, DateUpdated);
+            Append(sb, SPLIT_CHAR, UpdatedBy);
+            Append(sb, SPLIT_CHAR, TimePeriod);
             // The separator before the periods is written even when there are none, so the text
             // always has 12 fields and LoadText can index fields[11].
-            sb.Append('©');
+            sb.Append(SPLIT_CHAR);
             if (TimePeriods != null && TimePeriods.Length > 0) {
                 for (var i = 0; i < TimePeriods.Length; i++) {
                     var item = TimePeriods[i];
@@ -111,7 +111,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
                     if (i == 0)
                         Append(sb, item.ToString());
                     else
-                        Append(sb, '«', item.ToString());
+                        Append(sb, SPLIT_CHAR1, item.ToString());
                 }
             }
         }

@@ -25,7 +25,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
         }
         public override void LoadText(string txt) {
             // Fewer than four parts throws; values are kept as text without range checks.
-            string[] strArray = txt.Split('¬');
+            string[] strArray = txt.Split(SPLIT_CHAR);
             BeginHours = strArray[0];
             BeginMinutes = strArray[1];
             EndHours = strArray[2];
@@ -33,9 +33,9 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
         }
         public override void ToString(StringBuilder sb) {
             Append(sb, this.BeginHours);
-            Append(sb, '¬', this.BeginMinutes);
-            Append(sb, '¬', this.EndHours);
-            Append(sb, '¬', this.EndMinutes);
+            Append(sb, SPLIT_CHAR, this.BeginMinutes);
+            Append(sb, SPLIT_CHAR, this.EndHours);
+            Append(sb, SPLIT_CHAR, this.EndMinutes);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Zenlanix.Fleet.Services.MapView
         {
             // Six fields are needed. The nested alert query goes last as XML text, so that XML
             // must not contain ª.
-            string[] ss = txt.Split('ª');            
+            string[] ss = txt.Split(SPLIT);            
             this.ViewId = ss[0];
             this.FilterString = ss[1];
             // Only an exact "1" turns on IncludeNoLocation.

@@ -180,59 +180,59 @@ namespace Zenlanix.Fleet.Services.User
         public static readonly int[] AdminFeatures = new int[] { JOB_SITES_AUTOCREATE, HARSH_DRIVING, ASSET_ATTRIBUTE_ADJUSTMENT, MANAGE_DEVICES };
 
         /// <summary>
-        /// Each entry's first argument must equal a FeatureModule id. For example, 150 ties the
-        /// four jobsite features to MODULE_JOBSITES. AvailablePermissions lists the levels that may
-        /// be granted, in the order given. Several work order entries omit Permissions.None, so
-        /// those features always grant at least MyWorkOrders.
+        /// Each entry's first argument must equal a FeatureModule id. For example, passing
+        /// MODULE_JOBSITES ties the four jobsite features to that module. AvailablePermissions lists
+        /// the levels that may be granted, in the order given. Several work order entries omit
+        /// Permissions.None, so those features always grant at least MyWorkOrders.
         /// </summary>
         public static readonly Feature[] Features = new Feature[] {
-            new Feature(100, MAP_VIEW, "Map View", new Permissions[] { Permissions.None, Permissions.FullControl }),
-            new Feature(150, JOB_SITES, "Jobsites", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "JobSites" },
-            new Feature(150, JOB_SITES_AUTOCREATE, "Auto-Creation Config", new Permissions[] { Permissions.None,  Permissions.FullControl }) { CanSetByAdmin = false, LicenseKey = "AutoCreationConfig" },
-            new Feature(150, JOB_SITES_REQUIREMENTS, "Jobsite Requirements", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.RequestOnly, Permissions.FullControl }) { LicenseKey = "JobsiteDispatch" },
-            new Feature(150, JOB_SITES_DISPATCHREQUESTS, "Dispatch Requests", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "JobsiteDispatch" },
-            new Feature(150, JOB_SITES_SCHEDULER, "Scheduler", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "JobsiteDispatch" },
-            new Feature(200, ALERTS_MANAGEMENT, "Alerts Management", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "AlertsManagement" },
-            new Feature(200, WORK_ORDER, "Work Order", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "WorkOrder" },
-            new Feature(200, OPENWO_RESTRICTWORKORDERVIEW, "Open WO: Restrict WO View", new Permissions[] { Permissions.MyWorkOrders, Permissions.MyLocationOrDepartment,Permissions.FullControl}) { LicenseKey = "WorkOrder"},
-            new Feature(200, CLOSEDWO_RESTRICTWORKORDERVIEW, "Closed WO: Restrict WO View", new Permissions[] { Permissions.MyWorkOrders, Permissions.MyLocationOrDepartment, Permissions.FullControl}) { LicenseKey = "WorkOrder" },
-            new Feature(200, WORKORDERDELETEATTACHMENT, "Delete Attachments from WO", new Permissions[] { Permissions.None,Permissions.FullControl}) { LicenseKey = "WorkOrder"},
-            new Feature(200, OPENWORKORDERS, "Can Open WO", new Permissions[] { Permissions.None, Permissions.FullControl}) { LicenseKey = "WorkOrder"},
-            new Feature(200, CLOSEWORKORDERS, "Can Close WO", new Permissions[] { Permissions.MyWorkOrders, Permissions.MyLocationOrDepartment,Permissions.FullControl}) { LicenseKey = "WorkOrder"},
-            new Feature(200, DELETEANDRESTOREWORKORDERS, "Delete and Restore WO", new Permissions[] { Permissions.None,  Permissions.MyWorkOrders, Permissions.MyLocationOrDepartment, Permissions.FullControl}) { LicenseKey = "WorkOrder" },
-            new Feature(200, REOPENWORKORDERS, "Reopen WO", new Permissions[] { Permissions.None, Permissions.FullControl}) { LicenseKey = "WorkOrder"},
-            new Feature(200, WORKORDERHISTORY, "Work Order History", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "WorkOrder" },
-            new Feature(200, WORKORDERCONFIGURATION, "Work Order Configuration", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "WorkOrder" },
-            new Feature(200, WORKORDERGENERATOR, "Work Order Generator", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "WorkOrder" },
-            new Feature(200, WORKORDERSURVEYS, "Work Order Surveys", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "CustomerRecord" },
-            new Feature(200, PREVENTATIVE_MAINTENANCE, "Preventative Maintenance Plan", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "PreventativeMaintenance"},
-            new Feature(200, MAINTENANCE_RECORD, "Maintenance Record", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "MaintenanceRecord"},
-            new Feature(200, COMMUNICATEWITHCUSTOMER, "Communicate with Customer", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "CustomerRecord"},
-            new Feature(200, CUSTOMER_RECORD, "Customer Record", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "CustomerRecord"},
-            new Feature(200, FUEL_RECORDS, "Fuel Records", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "FuelRecords"},
-            new Feature(250, FILTERQ, "FilterQ", new Permissions[] { Permissions.None, Permissions.FullControl }),
-            new Feature(300, CREDENTIALS, "Credentials", new Permissions[] { Permissions.None, Permissions.FullControl }) { SecurityLevel = SecurityLevels.Admin},
-            new Feature(300, JDLINK, "JD Link", new Permissions[] { Permissions.None, Permissions.FullControl }) { SecurityLevel = SecurityLevels.Admin},
-            new Feature(300, JDNOTIFICATION, "JohnDeere Notifications", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "JohnDeereNotifications", SecurityLevel = SecurityLevels.Admin},
-            new Feature(300, APICREDENTIALS, "API Credentials", new Permissions[] { Permissions.None, Permissions.FullControl }) { SecurityLevel = SecurityLevels.Admin},
+            new Feature(FeatureModule.MODULE_MAPVIEW, MAP_VIEW, "Map View", new Permissions[] { Permissions.None, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_JOBSITES, JOB_SITES, "Jobsites", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "JobSites" },
+            new Feature(FeatureModule.MODULE_JOBSITES, JOB_SITES_AUTOCREATE, "Auto-Creation Config", new Permissions[] { Permissions.None,  Permissions.FullControl }) { CanSetByAdmin = false, LicenseKey = "AutoCreationConfig" },
+            new Feature(FeatureModule.MODULE_JOBSITES, JOB_SITES_REQUIREMENTS, "Jobsite Requirements", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.RequestOnly, Permissions.FullControl }) { LicenseKey = "JobsiteDispatch" },
+            new Feature(FeatureModule.MODULE_JOBSITES, JOB_SITES_DISPATCHREQUESTS, "Dispatch Requests", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "JobsiteDispatch" },
+            new Feature(FeatureModule.MODULE_JOBSITES, JOB_SITES_SCHEDULER, "Scheduler", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "JobsiteDispatch" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, ALERTS_MANAGEMENT, "Alerts Management", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "AlertsManagement" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, WORK_ORDER, "Work Order", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "WorkOrder" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, OPENWO_RESTRICTWORKORDERVIEW, "Open WO: Restrict WO View", new Permissions[] { Permissions.MyWorkOrders, Permissions.MyLocationOrDepartment,Permissions.FullControl}) { LicenseKey = "WorkOrder"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, CLOSEDWO_RESTRICTWORKORDERVIEW, "Closed WO: Restrict WO View", new Permissions[] { Permissions.MyWorkOrders, Permissions.MyLocationOrDepartment, Permissions.FullControl}) { LicenseKey = "WorkOrder" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, WORKORDERDELETEATTACHMENT, "Delete Attachments from WO", new Permissions[] { Permissions.None,Permissions.FullControl}) { LicenseKey = "WorkOrder"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, OPENWORKORDERS, "Can Open WO", new Permissions[] { Permissions.None, Permissions.FullControl}) { LicenseKey = "WorkOrder"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, CLOSEWORKORDERS, "Can Close WO", new Permissions[] { Permissions.MyWorkOrders, Permissions.MyLocationOrDepartment,Permissions.FullControl}) { LicenseKey = "WorkOrder"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, DELETEANDRESTOREWORKORDERS, "Delete and Restore WO", new Permissions[] { Permissions.None,  Permissions.MyWorkOrders, Permissions.MyLocationOrDepartment, Permissions.FullControl}) { LicenseKey = "WorkOrder" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, REOPENWORKORDERS, "Reopen WO", new Permissions[] { Permissions.None, Permissions.FullControl}) { LicenseKey = "WorkOrder"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, WORKORDERHISTORY, "Work Order History", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "WorkOrder" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, WORKORDERCONFIGURATION, "Work Order Configuration", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "WorkOrder" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, WORKORDERGENERATOR, "Work Order Generator", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "WorkOrder" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, WORKORDERSURVEYS, "Work Order Surveys", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "CustomerRecord" },
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, PREVENTATIVE_MAINTENANCE, "Preventative Maintenance Plan", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "PreventativeMaintenance"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, MAINTENANCE_RECORD, "Maintenance Record", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "MaintenanceRecord"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, COMMUNICATEWITHCUSTOMER, "Communicate with Customer", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "CustomerRecord"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, CUSTOMER_RECORD, "Customer Record", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }) { LicenseKey = "CustomerRecord"},
+            new Feature(FeatureModule.MODULE_ASSETHEALTH, FUEL_RECORDS, "Fuel Records", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "FuelRecords"},
+            new Feature(FeatureModule.MODULE_FILTERQ, FILTERQ, "FilterQ", new Permissions[] { Permissions.None, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_CREDENTIAL, CREDENTIALS, "Credentials", new Permissions[] { Permissions.None, Permissions.FullControl }) { SecurityLevel = SecurityLevels.Admin},
+            new Feature(FeatureModule.MODULE_CREDENTIAL, JDLINK, "JD Link", new Permissions[] { Permissions.None, Permissions.FullControl }) { SecurityLevel = SecurityLevels.Admin},
+            new Feature(FeatureModule.MODULE_CREDENTIAL, JDNOTIFICATION, "JohnDeere Notifications", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "JohnDeereNotifications", SecurityLevel = SecurityLevels.Admin},
+            new Feature(FeatureModule.MODULE_CREDENTIAL, APICREDENTIALS, "API Credentials", new Permissions[] { Permissions.None, Permissions.FullControl }) { SecurityLevel = SecurityLevels.Admin},
 
-            new Feature(350, USERS, "Users", new Permissions[] { Permissions.None, Permissions.FullControl }) {SecurityLevel = SecurityLevels.Admin},
-            new Feature(350, CURFEW_CONFIG, "Curfew Configuration", new Permissions[] { Permissions.None, Permissions.FullControl }) {LicenseKey = "CurfewConfiguration", SecurityLevel = SecurityLevels.Admin},
+            new Feature(FeatureModule.MODULE_SECURITY, USERS, "Users", new Permissions[] { Permissions.None, Permissions.FullControl }) {SecurityLevel = SecurityLevels.Admin},
+            new Feature(FeatureModule.MODULE_SECURITY, CURFEW_CONFIG, "Curfew Configuration", new Permissions[] { Permissions.None, Permissions.FullControl }) {LicenseKey = "CurfewConfiguration", SecurityLevel = SecurityLevels.Admin},
 
-            new Feature(400, MANAGE_ASSETS, "Manage Assets",  new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }),
-            new Feature(400, MANAGE_DEVICES, "Asset Pairing",  new Permissions[] { Permissions.None, Permissions.FullControl }) { CanSetByAdmin = false },
-            new Feature(400, ASSET_ATTRIBUTE_ADJUSTMENT, "Asset Attribute Adjustments",  new Permissions[] { Permissions.None, Permissions.FullControl }) { CanSetByAdmin = false },
-            new Feature(400, ASSET_GROUP, "Asset Groups",  new Permissions[] { Permissions.None, Permissions.FullControl }) { CanSetByAdmin = false , SecurityLevel = SecurityLevels.Admin},
-            new Feature(450, FIC_Management, "FIC Management", new Permissions[] { Permissions.None, Permissions.FullControl }),
-            new Feature(500, M3, "M3", new Permissions[] { Permissions.None, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_MANAGEASSETS, MANAGE_ASSETS, "Manage Assets",  new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_MANAGEASSETS, MANAGE_DEVICES, "Asset Pairing",  new Permissions[] { Permissions.None, Permissions.FullControl }) { CanSetByAdmin = false },
+            new Feature(FeatureModule.MODULE_MANAGEASSETS, ASSET_ATTRIBUTE_ADJUSTMENT, "Asset Attribute Adjustments",  new Permissions[] { Permissions.None, Permissions.FullControl }) { CanSetByAdmin = false },
+            new Feature(FeatureModule.MODULE_MANAGEASSETS, ASSET_GROUP, "Asset Groups",  new Permissions[] { Permissions.None, Permissions.FullControl }) { CanSetByAdmin = false , SecurityLevel = SecurityLevels.Admin},
+            new Feature(FeatureModule.MODULE_FICMANAGEMENT, FIC_Management, "FIC Management", new Permissions[] { Permissions.None, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_M3, M3, "M3", new Permissions[] { Permissions.None, Permissions.FullControl }),
 
-            new Feature(550, JOBSITE_LIMIT, "Over/Under Trucking Alerts", new Permissions[] { Permissions.None, Permissions.FullControl }),
-            new Feature(600, HARSH_DRIVING, "Manage Harsh Driving",  new Permissions[] { Permissions.None, Permissions.FullControl }) { CanSetByAdmin = false},
-            new Feature(650, INSPECTION_TEMPLATES, "Manage Templates", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }),
-            new Feature(650, INSPECTION_REPORTS, "Inspection Reports", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }),
-            new Feature(650, REASSIGN_WORKORDERS, "(Re)Assign Work Orders", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "Inspection" },
-            new Feature(700, TEAM_TEMPLATES, "Manage Templates", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }),
-            new Feature(700, TEAM_REPORTS, "Inspection Reports", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl })
+            new Feature(FeatureModule.MODULE_JOBSITELIMIT, JOBSITE_LIMIT, "Over/Under Trucking Alerts", new Permissions[] { Permissions.None, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_OTR, HARSH_DRIVING, "Manage Harsh Driving",  new Permissions[] { Permissions.None, Permissions.FullControl }) { CanSetByAdmin = false},
+            new Feature(FeatureModule.MODULE_INSPECTION, INSPECTION_TEMPLATES, "Manage Templates", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_INSPECTION, INSPECTION_REPORTS, "Inspection Reports", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_INSPECTION, REASSIGN_WORKORDERS, "(Re)Assign Work Orders", new Permissions[] { Permissions.None, Permissions.FullControl }) { LicenseKey = "Inspection" },
+            new Feature(FeatureModule.MODULE_TEAM, TEAM_TEMPLATES, "Manage Templates", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl }),
+            new Feature(FeatureModule.MODULE_TEAM, TEAM_REPORTS, "Inspection Reports", new Permissions[] { Permissions.None, Permissions.ReadOnly, Permissions.FullControl })
         };
 
         /// <summary>
