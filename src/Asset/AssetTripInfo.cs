@@ -78,8 +78,7 @@ namespace Zenlanix.Fleet.Services.Asset
                 {
                     // AsofTime on both ends is used, not LocalAsofTime, so the span comes from one
                     // clock.
-                    TimeSpan trpTime = this.TripOff.AsofTime - this.TripOn.AsofTime;
-                    return trpTime;
+                    return this.TripOff.AsofTime - this.TripOn.AsofTime;
                 }
                 else
                 {

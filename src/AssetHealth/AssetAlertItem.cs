@@ -99,7 +99,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth {
             Append(sb, SPLIT, Priority);
             Append(sb, SPLIT, ExpectedCost);
             // Joins ids with commas, e.g. 12, 15 become "12,15", matching the split in LoadText.
-            Append(sb, SPLIT, string.Join<long>(",", RepeatedAlerts.ToArray()));
+            Append(sb, SPLIT, string.Join(",", RepeatedAlerts));
             Append(sb, SPLIT, AlertCount);
             Append(sb, SPLIT, Comment);
         }

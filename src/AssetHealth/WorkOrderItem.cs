@@ -58,8 +58,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth
 			get {
 				// Only a case-insensitive "Completed" status counts as complete; any other text,
 				// including null, is false.
-				var result = string.Equals(Status, COMPLETED, StringComparison.OrdinalIgnoreCase);
-				return result;
+				return string.Equals(Status, COMPLETED, StringComparison.OrdinalIgnoreCase);
 			}
 		}
 

@@ -58,9 +58,7 @@ namespace Zenlanix.Fleet.Services.Inspection
             sb.Append(SPLITCHAR);
             sb.Append(this.CheckInTimeLocal.Ticks);
             sb.Append(SPLITCHAR);
-            // A cast is needed so both branches of the conditional are long and the tick count is
-            // appended as a number.
-            sb.Append(this.CheckOutTimeLocal.HasValue ? this.CheckOutTimeLocal.Value.Ticks : (long)0);
+            sb.Append(this.CheckOutTimeLocal.HasValue ? this.CheckOutTimeLocal.Value.Ticks : 0);
         }
     }
 }

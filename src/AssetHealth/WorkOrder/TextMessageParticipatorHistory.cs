@@ -33,7 +33,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth.WorkOrder
             Append(sb, SPLITCHAR, (int)this.StatusFrom);
             Append(sb, SPLITCHAR, (int)this.StatusTo);
             Append(sb, SPLITCHAR, this.UpdatedBy);
-            Append(sb, SPLITCHAR, new DateTime?(this.UpdatedOn));
+            Append(sb, SPLITCHAR, this.UpdatedOn);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace Zenlanix.Fleet.Services.AssetHealth.WorkOrder
             Append(sb, SPLITCHAR, this.FileName);
             Append(sb, SPLITCHAR, this.FileType);
             Append(sb, SPLITCHAR, this.UrlOfAssetUrlFileType);
-            Append(sb, SPLITCHAR, new DateTime?(this.AddedOnLocal));
+            Append(sb, SPLITCHAR, this.AddedOnLocal);
             Append(sb, SPLITCHAR, this.AddedByName);
 
             // The separator is written even when there are no extensions, keeping later fields at

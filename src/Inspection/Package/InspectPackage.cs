@@ -45,9 +45,7 @@ namespace Zenlanix.Fleet.Services.Inspection.Package
                 buffer = ms.ToArray();
             }
 
-            byte[] x = SecurityHelper.Compress(buffer);
-
-            return SecurityHelper.AesEncrypt(x, KEY, IV);
+            return SecurityHelper.AesEncrypt(SecurityHelper.Compress(buffer), KEY, IV);
         }
 
         public static InspectPackage FromBuffer(string pwd, byte[] buf)
