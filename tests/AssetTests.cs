@@ -19,6 +19,26 @@ namespace Zenlanix.Fleet.Services.Tests
         }
     }
 
+    /// <summary>
+    /// Runs a read on this thread under de-DE, whose decimal separator is a comma, while the stand-in host writes in its own culture.
+    /// </summary>
+    internal static class GermanCulture
+    {
+        public static T Read<T>(Func<T> read)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                return read();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+    }
+
     public class AssetTests
     {
         private static readonly DateTime AsOf = new DateTime(2024, 5, 1, 8, 0, 0, DateTimeKind.Utc);
@@ -64,17 +84,7 @@ namespace Zenlanix.Fleet.Services.Tests
                 Assert.Equal(new object[] { "C1", 7L, "Calamp", AsOf.AddHours(-5), AsOf, 1234.5, "mile", "fix", "U1" }, CallArguments.Args(host.LastCall));
 
                 host.SetAnswer("GetEngineHoursAdjustmentHistory", new[] { new AssetEngineHoursAdjustInfo { LogId = 3, AssetId = 7, EngineHours = 512.25, Notes = "reset <a>", UserName = "Ann", EngineHoursTime = AsOf } });
-                CultureInfo culture = CultureInfo.CurrentCulture;
-                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-                AssetEngineHoursAdjustInfo hours;
-                try
-                {
-                    hours = Assert.Single(client.GetEngineHoursAdjustmentHistory("C1", 7, AsOf.AddDays(-1), AsOf));
-                }
-                finally
-                {
-                    CultureInfo.CurrentCulture = culture;
-                }
+                AssetEngineHoursAdjustInfo hours = Assert.Single(GermanCulture.Read(() => client.GetEngineHoursAdjustmentHistory("C1", 7, AsOf.AddDays(-1), AsOf)));
                 Assert.Equal((3L, 512.25, "reset <a>", "Ann", AsOf.Ticks), (hours.LogId, hours.EngineHours, hours.Notes, hours.UserName, hours.EngineHoursTime.Ticks));
 
                 MachineAttributes attributes = new MachineAttributes();

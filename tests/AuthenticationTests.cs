@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using Xunit;
 using Zenlanix.Fleet.Services.User;
 using Zenlanix.Standard.Hosting;
@@ -73,17 +72,7 @@ namespace Zenlanix.Fleet.Services.Tests
             using (ServiceHostStandIn host = new ServiceHostStandIn())
             {
                 host.SetAnswer("Login", sent);
-                CultureInfo culture = CultureInfo.CurrentCulture;
-                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-                LoginResult got;
-                try
-                {
-                    got = new UserQueryClient(new[] { host.Address }).Login("alice", "pw", "Fleet", "dev1");
-                }
-                finally
-                {
-                    CultureInfo.CurrentCulture = culture;
-                }
+                LoginResult got = GermanCulture.Read(() => new UserQueryClient(new[] { host.Address }).Login("alice", "pw", "Fleet", "dev1"));
 
                 Assert.Equal("Login", host.LastCall.Operation);
                 Assert.Equal("dev1", host.LastCall.Argument<string>(3));
