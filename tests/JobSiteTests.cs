@@ -113,6 +113,13 @@ namespace Zenlanix.Fleet.Services.Tests
             Assert.Equal(9, linked.AttachedToAsset.AttachedToAsset.AssetId);
             Assert.Equal(new[] { "Bucket", "Ripper" }, linked.AttachedAssets.Select(a => a.AssetName));
             Assert.Equal(4, linked.AttachedAssets[1].TypeId);
+
+            plain.AttachedAssets[0].Schedules.Add(new AssetScheduleInfo { DispatchId = 3, JobSiteName = "Quarry", BeginDate = day, EndDate = day });
+            plain.AttachedToAsset.AttachedAssets.Add(plain.AttachedAssets[0]);
+            DispatchAssetInfo scheduled = Reload(plain);
+            Assert.Equal(new[] { "Bucket", "Ripper" }, scheduled.AttachedAssets.Select(a => a.AssetName));
+            Assert.Equal("Quarry", scheduled.AttachedAssets[0].Schedules.Single().JobSiteName);
+            Assert.Equal("Quarry", scheduled.AttachedToAsset.AttachedAssets.Single().Schedules.Single().JobSiteName);
         }
     }
 }

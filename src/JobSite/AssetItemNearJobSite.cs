@@ -145,7 +145,7 @@ namespace Zenlanix.Fleet.Services.JobSite {
                 AttachedToAsset.LoadText(sa[13], SCHE_FIELDS_SUB);
             }
             if (!string.IsNullOrWhiteSpace(sa[14])) {
-                foreach (var item in sa[14].Split(new[] { SCHE_ITEMS_SPLIT })) {
+                foreach (var item in SplitAssets(sa[14], SCHE_FIELDS_SUB)) {
                     if (!string.IsNullOrWhiteSpace(item)) {
                         DispatchAssetInfo a = new DispatchAssetInfo();
                         a.LoadText(item, SCHE_FIELDS_SUB);
@@ -189,7 +189,7 @@ namespace Zenlanix.Fleet.Services.JobSite {
                 AttachedToAsset.LoadText(sa[13], SCHE_FIELDS_SUB1);
             }
             if (!string.IsNullOrWhiteSpace(sa[14])) {
-                foreach (var item in sa[14].Split(new[] { SCHE_ITEMS_SPLIT })) {
+                foreach (var item in SplitAssets(sa[14], SCHE_FIELDS_SUB1)) {
                     if (!string.IsNullOrWhiteSpace(item)) {
                         DispatchAssetInfo a = new DispatchAssetInfo();
                         a.LoadText(item, SCHE_FIELDS_SUB1);
@@ -197,6 +197,20 @@ namespace Zenlanix.Fleet.Services.JobSite {
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Splits the attached assets at SCHE_ITEMS_SPLIT. An asset's own schedules and attached
+        /// assets are opened with it too, so a part that lacks the asset's first 11 fields and their
+        /// closing splitchar is joined back onto the asset before it.
+        /// </summary>
+        static List<string> SplitAssets(string txt, char splitchar) {
+            var items = new List<string>();
+            foreach (var part in txt.Split(new[] { SCHE_ITEMS_SPLIT })) {
+                if (items.Count > 0 && part.Split(new[] { splitchar }).Length < 12) items[items.Count - 1] += SCHE_ITEMS_SPLIT + part;
+                else items.Add(part);
+            }
+            return items;
         }
 
         /// <summary>
