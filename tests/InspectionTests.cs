@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Xml.Linq;
 using Xunit;
 using Zenlanix.Fleet.Services.Inspection;
 using Zenlanix.Fleet.Services.Inspection.Package;
 using Zenlanix.Standard;
 using Zenlanix.Standard.Hosting;
+using Zenlanix.Standard.Security;
 
 namespace Zenlanix.Fleet.Services.Tests
 {
@@ -159,6 +162,15 @@ namespace Zenlanix.Fleet.Services.Tests
             Assert.Equal("Fleet", InspectPackage.FromBuffer(buffer).PackageName);
             Assert.Throws<BusinessException>(() => InspectPackage.FromBuffer("pw", new InspectPackage().ToBuffer(null)));
             Assert.NotNull(InspectPackage.FromBuffer("", new InspectPackage().ToBuffer(null)));
+
+            // The package keeps no readable password, and one made with a plain password still opens.
+            Func<string, byte[]> field = name => (byte[])typeof(InspectPackage).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] key = field("KEY"), iv = field("IV");
+            var doc = XDocument.Load(new MemoryStream(SecurityHelper.Decompress(SecurityHelper.AesDecrypt(buffer, key, iv))));
+            Assert.NotEqual("pw", Encoding.UTF8.GetString(Convert.FromBase64String(doc.Root.Element("PD").Value)));
+            byte[] old = SecurityHelper.AesEncrypt(SecurityHelper.Compress(Encoding.UTF8.GetBytes("<root><PD>cHc=</PD></root>")), key, iv);
+            Assert.NotNull(InspectPackage.FromBuffer("pw", old));
+            Assert.Throws<BusinessException>(() => InspectPackage.FromBuffer("PW", old));
         }
 
         [Theory]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 using Zenlanix.Standard;
 using Zenlanix.Standard.Security;
@@ -23,6 +25,13 @@ namespace Zenlanix.Fleet.Services.Inspection.Package
             0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00,
         };
 
+        /// <summary>
+        /// The PD node holds this prefix, the Base64 salt, ':' and the Base64 PBKDF2 hash of the
+        /// password, so the package does not give the password away.
+        /// </summary>
+        private const string PD_HASH = "PBKDF2:";
+        private const int PD_ITERATIONS = 600000;
+
         public List<Pkg_TemplateInfo> Templates { get; private set; } = new List<Pkg_TemplateInfo>();
         public Dictionary<string, Pkg_TemplateItem> GlobalItems { get; private set; } = new Dictionary<string, Pkg_TemplateItem>(StringComparer.OrdinalIgnoreCase);
         public Dictionary<string, byte[]> StaticPictures { get; private set; } = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
@@ -36,7 +45,7 @@ namespace Zenlanix.Fleet.Services.Inspection.Package
             byte[] buffer = null;
             XmlDocument doc = ToXml();
 
-            AppendChild(doc.DocumentElement, "PD", pwd == null ? string.Empty : pwd);
+            AppendChild(doc.DocumentElement, "PD", HashPassword(pwd == null ? string.Empty : pwd, RandomNumberGenerator.GetBytes(16)));
 
             using (MemoryStream ms = new MemoryStream())
             {
@@ -71,7 +80,7 @@ namespace Zenlanix.Fleet.Services.Inspection.Package
 
                 string password = InspectPackageBase.FromBase64String(node.InnerText);
 
-                if (string.Compare(pwd, password, false) != 0)
+                if (!IsPassword(pwd, password))
                 {
                     throw new BusinessException("Invalid password.");
                 }
@@ -87,6 +96,21 @@ namespace Zenlanix.Fleet.Services.Inspection.Package
         public static InspectPackage FromBuffer(byte[] buf)
         {
             return FromBuffer(null, buf);
+        }
+
+        private static string HashPassword(string pwd, byte[] salt)
+        {
+            byte[] hash = Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(pwd), salt, PD_ITERATIONS, HashAlgorithmName.SHA256, 32);
+            return PD_HASH + Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(hash);
+        }
+
+        private static bool IsPassword(string pwd, string stored)
+        {
+            // Packages made before the password was hashed hold it as plain text.
+            if (!stored.StartsWith(PD_HASH, StringComparison.Ordinal)) return string.Compare(pwd, stored, false) == 0;
+
+            byte[] salt = Convert.FromBase64String(stored.Substring(PD_HASH.Length).Split(':')[0]);
+            return CryptographicOperations.FixedTimeEquals(Encoding.ASCII.GetBytes(HashPassword(pwd, salt)), Encoding.ASCII.GetBytes(stored));
         }
 
         private XmlDocument ToXml()
